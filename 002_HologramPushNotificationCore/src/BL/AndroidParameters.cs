@@ -1,0 +1,12 @@
+namespace HologramPushNotification.Core.BL
+{
+    public class AndroidParameters : IPushNotificationParameters
+    {
+        public string AppBundleIdentifier { get; set; }
+        public System.Collections.Generic.List<string> DeviceTokens { get; set; }
+        public string Message { get; set; }
+        public int BadgeNumber { get; set; }
+        public Core.Platform PlatformID { get; set; }
+        public string AndroidApiKey { get; set; }
+    }
+}

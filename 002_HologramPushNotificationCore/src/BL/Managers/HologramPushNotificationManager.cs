@@ -1,0 +1,45 @@
+using System;
+using System.Collections.Generic;
+using System.Threading.Tasks;
+using HologramREST;
+using HologramPushNotification.Core;
+using HologramPushNotification.Core.BL;
+
+namespace HologramPushNotification.Core.BL.Managers
+{
+    public static class HologramPushNotificationManager
+    {
+        static HologramPushNotificationManager()
+        {
+            var baseURI = "http://203.0.113.10:667/api/";
+            Request.BaseURI = baseURI;
+        }
+
+        public static async Task<bool> SendPushNotificationToApple(AppleParameters parameters)
+        {
+            var result = await Request.MakePostRequest<bool>("pns/sendToApple", parameters, "");
+            return result;
+        } 
+
+        public static async Task<bool> SendPushNotificationToAndroid(AndroidParameters parameters)
+        {
+            var result = await Request.MakePostRequest<bool>("pns/sendToAndroid", parameters, "");
+            return result;
+        }
+
+        public static async Task<List<string>> GetDeviceTokens(string appBundleID, Platform platformID)
+        {
+            var urlParams = new List<KeyValuePair<string, object>>();
+            urlParams.Add(new KeyValuePair<string, object>("appBundleID", appBundleID));
+            urlParams.Add(new KeyValuePair<string, object>("platformID", platformID));
+            var result = await Request.MakeGetRequest<List<String>>("tokens", urlParams, "");
+            return result;
+        }
+
+        public static async Task<bool> SetDeviceToken(PushNotificationToken token)
+        {
+            var result = await Request.MakePostRequest<bool>("tokens", token, "");
+            return result;
+        }
+    }
+}

@@ -1,0 +1,7 @@
+namespace UltimateIstanbul.Core.BL.Contracts
+{
+    public interface IBusinessEntity
+    {
+        int Id { get; set; }
+    }
+}
