@@ -11,6 +11,7 @@ namespace HologramREST
     class RequestBuilder<T>
     {
         String URL;
+        String baseURI;
         Object postData;
         String access_token;
         List<KeyValuePair<string, object>> parameters;
@@ -21,13 +22,15 @@ namespace HologramREST
             String _url,
             List<KeyValuePair<string, object>> _parameters = null,
             string _accessToken = "",
-            Object _postData = null
+            Object _postData = null,
+            String _baseUri = null
             )
         {
             URL = _url;
             access_token = _accessToken;
             postData = _postData;
             parameters = _parameters;
+            baseURI = _baseUri ?? Request.BaseURI;
         }
 
         /*
@@ -43,9 +46,9 @@ namespace HologramREST
             {
                 request.Method = HttpMethod.Post;
 
-                // The address is plain concatenation, so BaseURI and the request path must supply
+                // The address is plain concatenation, so the base and the request path must supply
                 // exactly one slash between them.
-                request.RequestUri = new Uri(Request.BaseURI + URL);
+                request.RequestUri = new Uri(baseURI + URL);
                 request.Content = new StringContent(JsonConvert.SerializeObject(postData), Encoding.UTF8, "application/json");
             }
             //otherwise this is a get request
@@ -55,7 +58,7 @@ namespace HologramREST
 
                 //create a uri builder for the get request
                 StringBuilder uriBuilder = new StringBuilder(128);
-                uriBuilder.Append(Request.BaseURI);
+                uriBuilder.Append(baseURI);
                 uriBuilder.Append(URL);
 
                 //add all the parameters

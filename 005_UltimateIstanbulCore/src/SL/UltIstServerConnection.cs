@@ -7,14 +7,16 @@ namespace UltimateIstanbul.Core.SL
 {
     public static class UltIstServerConnection
     {
+        static string baseURI;
+
         static UltIstServerConnection()
         {
-            Request.BaseURI = "http://203.0.113.10:666/api/";
+            baseURI = Environment.GetEnvironmentVariable("ULTIST_API_URL") ?? "http://203.0.113.10:666/api/";
         }
 
         public async static Task<List<T>> GetItemsFromServer<T>(string uri, List<KeyValuePair<string, Object>> parameters=null)
         {
-            return await Request.MakeGetRequest<List<T>>(uri, parameters, "").ConfigureAwait(false);
+            return await Request.MakeGetRequest<List<T>>(uri, parameters, "", baseURI).ConfigureAwait(false);
         }
 
         public async static Task<bool> DeleteItemsFromServer<T>()
@@ -25,24 +27,24 @@ namespace UltimateIstanbul.Core.SL
         public async static Task<bool> DeletePlacesFromServer(bool deleteUnnecessary= false)
         {
             if (deleteUnnecessary)
-                return await Request.MakeGetRequest<bool>("places/deleteUnnecessary", null, "").ConfigureAwait(false);
+                return await Request.MakeGetRequest<bool>("places/deleteUnnecessary", null, "", baseURI).ConfigureAwait(false);
             else
-                return await Request.MakeGetRequest<bool>("places/deleteAll", null, "").ConfigureAwait(false);
+                return await Request.MakeGetRequest<bool>("places/deleteAll", null, "", baseURI).ConfigureAwait(false);
         }
 
         public async static Task<T> SaveItemToServer<T>(string uri, object item)
         {
-            return await Request.MakePostRequest<T>(uri, item, "").ConfigureAwait(false);
+            return await Request.MakePostRequest<T>(uri, item, "", baseURI).ConfigureAwait(false);
         }
 
         public async static Task<T> SaveItemsToServer<T>(string uri, object item)
         {
-            return await Request.MakePostRequest<T>(uri, item, "").ConfigureAwait(false);
+            return await Request.MakePostRequest<T>(uri, item, "", baseURI).ConfigureAwait(false);
         }
 
         public async static Task<int> RecalculateRatingsForAllPlaces()
         { 
-            return await Request.MakeGetRequest<int>("places/recalculate", null, "").ConfigureAwait(false);
+            return await Request.MakeGetRequest<int>("places/recalculate", null, "", baseURI).ConfigureAwait(false);
         }
 
         public async static Task DeleteIdSeqForPlaces()
@@ -51,7 +53,7 @@ namespace UltimateIstanbul.Core.SL
 
         public async static Task<DateTime> GetServerDateTime()
         {
-            return await Request.MakeGetRequest<DateTime>("serverdatetime", null, "").ConfigureAwait(false);
+            return await Request.MakeGetRequest<DateTime>("serverdatetime", null, "", baseURI).ConfigureAwait(false);
         }
     }
 }

@@ -9,21 +9,22 @@ namespace HologramPushNotification.Core.BL.Managers
 {
     public static class HologramPushNotificationManager
     {
+        static string baseURI;
+
         static HologramPushNotificationManager()
         {
-            var baseURI = "http://203.0.113.10:667/api/";
-            Request.BaseURI = baseURI;
+            baseURI = Environment.GetEnvironmentVariable("HOLOGRAM_PUSH_URL") ?? "http://203.0.113.10:667/api/";
         }
 
         public static async Task<bool> SendPushNotificationToApple(AppleParameters parameters)
         {
-            var result = await Request.MakePostRequest<bool>("pns/sendToApple", parameters, "");
+            var result = await Request.MakePostRequest<bool>("pns/sendToApple", parameters, "", baseURI);
             return result;
         } 
 
         public static async Task<bool> SendPushNotificationToAndroid(AndroidParameters parameters)
         {
-            var result = await Request.MakePostRequest<bool>("pns/sendToAndroid", parameters, "");
+            var result = await Request.MakePostRequest<bool>("pns/sendToAndroid", parameters, "", baseURI);
             return result;
         }
 
@@ -32,13 +33,13 @@ namespace HologramPushNotification.Core.BL.Managers
             var urlParams = new List<KeyValuePair<string, object>>();
             urlParams.Add(new KeyValuePair<string, object>("appBundleID", appBundleID));
             urlParams.Add(new KeyValuePair<string, object>("platformID", platformID));
-            var result = await Request.MakeGetRequest<List<String>>("tokens", urlParams, "");
+            var result = await Request.MakeGetRequest<List<String>>("tokens", urlParams, "", baseURI);
             return result;
         }
 
         public static async Task<bool> SetDeviceToken(PushNotificationToken token)
         {
-            var result = await Request.MakePostRequest<bool>("tokens", token, "");
+            var result = await Request.MakePostRequest<bool>("tokens", token, "", baseURI);
             return result;
         }
     }

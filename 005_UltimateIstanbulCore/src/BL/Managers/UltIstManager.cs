@@ -23,11 +23,9 @@ namespace UltimateIstanbul.Core.BL.Managers
         /// Gets sqlite platform of UWP, Android, iOS
         /// </summary>
         /// <value>The SQLite Platform Type</value>
-        public static object SqlitePlatform
+        public static SQLite.Net.Interop.ISQLitePlatform SqlitePlatform
         {
             get { return sqlitePlatform; }
-            // The cast throws InvalidCastException for any non-null value that is not an
-            // ISQLitePlatform; null passes through unchanged.
             set { sqlitePlatform = (SQLite.Net.Interop.ISQLitePlatform)value; }
         }
 
