@@ -48,7 +48,7 @@ namespace UltimateIstanbul.AndroidApp
                 Article _article = await UltIstManager.GetItem<Article>(iArticleID);
                 articleData = _article;
 
-                this.ActionBar.Title = Util.GetUIText(UILanguageText.DISCOVER);
+                this.ActionBar.Title = Util.GetUIText(UILanguageText.DiscoverTBC_title);
 
                 ImageView imageView = FindViewById<ImageView>(Resource.Id.imageViewItemImage);
                 var textViewItem = FindViewById<TextView>(Resource.Id.textItem);
@@ -63,7 +63,7 @@ namespace UltimateIstanbul.AndroidApp
                 UrlImageViewHelper.SetUrlDrawable(imageView, articleData.DetailImage);
 
                 string titleWithoutNewLines = articleData.Text;
-				if (UltIstManager.SelectedLanguage == Languages.TURKISH) {
+				if (UltIstManager.SelectedLanguage == Languages.Turkish) {
 					titleWithoutNewLines = titleWithoutNewLines.ToUpper (new System.Globalization.CultureInfo ("tr-TR", false));
 				}
 

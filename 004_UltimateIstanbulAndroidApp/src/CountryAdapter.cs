@@ -7,8 +7,6 @@ using Android.Graphics;
 using UltimateIstanbul.Core.BL;
 using UltimateIstanbul.Core.Enums;
 using UltimateIstanbul.Core.BL.Managers;
-using UrlImageViewHelper;
-using UltimateIstanbul.Core.IO;
 using Java.Lang;
 
 namespace UltimateIstanbul.AndroidApp {

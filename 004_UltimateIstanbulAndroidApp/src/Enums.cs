@@ -32,6 +32,7 @@ namespace UltimateIstanbul.AndroidApp
         ThreeDay,
         GoldenHorn,
         Besiktas,
-        Taksim
+        Taksim,
+        MoonlightTour
     }
 }

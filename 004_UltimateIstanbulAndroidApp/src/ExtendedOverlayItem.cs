@@ -8,7 +8,6 @@ using Android.Views;
 using Android.Widget;
 using Android.Graphics;
 using Android.Graphics.Drawables;
-using UltimateIstanbul.Core.Entities;
 using UltimateIstanbul.Core.Enums;
 using Java.Util.Concurrent;
 using Osmdroid.TileProvider;

@@ -132,35 +132,35 @@ namespace UltimateIstanbul.AndroidApp
         {
             if (_elapsedTime.Days > 6)
             {
-                if (Core.BL.Managers.UltIstManager.SelectedLanguage == Core.Enums.Languages.tr)
+                if (Core.BL.Managers.UltIstManager.SelectedLanguage == Core.Enums.Languages.Turkish)
                     return "1h+";
                 else
                     return "1w+";
             }
             else if (_elapsedTime.Days > 0)
             {
-                if (Core.BL.Managers.UltIstManager.SelectedLanguage == Core.Enums.Languages.tr)
+                if (Core.BL.Managers.UltIstManager.SelectedLanguage == Core.Enums.Languages.Turkish)
                     return "1g+";
                 else
                     return "1d+";
             }
             else if (_elapsedTime.Hours > 0)
             {
-                if (Core.BL.Managers.UltIstManager.SelectedLanguage == Core.Enums.Languages.tr)
+                if (Core.BL.Managers.UltIstManager.SelectedLanguage == Core.Enums.Languages.Turkish)
                     return _elapsedTime.Hours + "s";
                 else
                     return _elapsedTime.Hours + "h";
             }
             else if (_elapsedTime.Minutes > 0)
             {
-                if (Core.BL.Managers.UltIstManager.SelectedLanguage == Core.Enums.Languages.tr)
+                if (Core.BL.Managers.UltIstManager.SelectedLanguage == Core.Enums.Languages.Turkish)
                     return _elapsedTime.Minutes + "d";
                 else
                     return _elapsedTime.Minutes + "m";
             }
             else
             {
-                if (Core.BL.Managers.UltIstManager.SelectedLanguage == Core.Enums.Languages.tr)
+                if (Core.BL.Managers.UltIstManager.SelectedLanguage == Core.Enums.Languages.Turkish)
                     return "1d";
                 else
                     return "1m";

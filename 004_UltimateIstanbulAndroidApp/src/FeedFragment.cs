@@ -15,7 +15,6 @@ using UltimateIstanbul.Core.BL;
 using UltimateIstanbul.Core.BL.Managers;
 using UltimateIstanbul.Core.BL.Contracts;
 using Android.Locations;
-using Android.Support.V4.Widget;
 using PullToRefresharp.Android.Views;
 using Android.Util;
 using UltimateIstanbul.Core.Enums;
@@ -55,9 +54,6 @@ namespace UltimateIstanbul.AndroidApp
 
         public override View OnCreateView(LayoutInflater inflater, ViewGroup container, Bundle savedInstanceState)
         {
-            // Resets the shared server timestamp every time a view is requested, including when
-            // the cached view is returned.
-            UltIstManager.ServerDateTime = DateTime.MinValue;
             // The inflated view is kept across calls. Handlers are attached only once here, so
             // returning to the fragment does not add duplicate click or refresh handlers.
             if (view == null)
@@ -87,7 +83,7 @@ namespace UltimateIstanbul.AndroidApp
                     ptr_view = (IPullToRefresharpView)wikiListView;
 
                 var viewwrapper = view.FindViewById<PullToRefresharp.Android.Views.ViewWrapper>(Resource.Id.view_wrapper);
-                viewwrapper.isEnglishProp = UltIstManager.SelectedLanguage == Languages.EN;
+                viewwrapper.isEnglishProp = UltIstManager.SelectedLanguage == Languages.English;
 
                 ptr_view.RefreshActivated += delegate
                 {
@@ -203,7 +199,7 @@ namespace UltimateIstanbul.AndroidApp
 
                         if (searchedPlaces.Count == 0)
                         {
-                            noEntryText.Text = UltIstManager.SelectedLanguage == Languages.EN ? "There are currently no comments from your fellow countrymen. Be the first to leave feedback." : "Şu anda ülkeniz için herhangi bir yorum yok. Yorum bırakan ilk siz olun.";
+                            noEntryText.Text = UltIstManager.SelectedLanguage == Languages.English ? "There are currently no comments from your fellow countrymen. Be the first to leave feedback." : "Şu anda ülkeniz için herhangi bir yorum yok. Yorum bırakan ilk siz olun.";
                             noEntryText.Visibility = ViewStates.Visible;
                         }
                         else
@@ -221,11 +217,11 @@ namespace UltimateIstanbul.AndroidApp
 
                 List<FilterItem> filterItems = new List<FilterItem>();
                 // The single filter option is the user's country, starting unselected.
-                filterItems.Add(new FilterItem(Resource.Drawable.MyCountryFilterOption, Util.GetUIText(UILanguageText.LABEL_MYCOUNTRY), false));
+                filterItems.Add(new FilterItem(Resource.Drawable.MyCountryFilterOption, Util.GetUIText(UILanguageText.FeedFilter_myCountry), false, PlaceInnerTypes.None));
 
                 // Building the object shows the dialog. It calls `fillAdapterCommand` with the
                 // chosen options and shares `activeFilterOptions` with this fragment.
-                var filterBuilder = new FilterBuilder(this.Activity, filterItems, popupDialogView, fillAdapterCommand, activeFilterOptions);
+                var filterBuilder = new FilterBuilder(this.Activity, filterItems, popupDialogView, fillAdapterCommand, activeFilterOptions, SortOptions.SortByDistance);
 
                 return true;
             }
@@ -235,7 +231,7 @@ namespace UltimateIstanbul.AndroidApp
 
         async Task RefreshFeeds()
         {
-            StaticHelper.ShowConnectionAlertIfNecessary(this.Activity, Util.GetUIText(UILanguageText.LABEL_NOINTERNET));
+            StaticHelper.ShowConnectionAlertIfNecessary(this.Activity, Util.GetUIText(UILanguageText.FeedAlert));
             // The view is looked up again so that a refresh always targets the current inflated
             // layout.
             noEntryText = view.FindViewById<TextView>(Resource.Id.noEntryText);
@@ -256,7 +252,7 @@ namespace UltimateIstanbul.AndroidApp
 
                     if (storedPosts == null || storedPosts.Count == 0)
                     {
-                        noEntryText.Text = Util.GetUIText(UILanguageText.LABEL_NOINTERNET);
+                        noEntryText.Text = Util.GetUIText(UILanguageText.FeedAlert);
                         noEntryText.Visibility = ViewStates.Visible;
                     }
                     else
@@ -276,7 +272,7 @@ namespace UltimateIstanbul.AndroidApp
 
                             if (searchedPlaces.Count == 0)
                             {
-                                noEntryText.Text = UltIstManager.SelectedLanguage == Languages.EN ? "There are currently no comments from your fellow countrymen. Be the first to leave feedback." : "Şu anda ülkeniz için herhangi bir yorum yok. Yorum bırakan ilk siz olun.";
+                                noEntryText.Text = UltIstManager.SelectedLanguage == Languages.English ? "There are currently no comments from your fellow countrymen. Be the first to leave feedback." : "Şu anda ülkeniz için herhangi bir yorum yok. Yorum bırakan ilk siz olun.";
                                 noEntryText.Visibility = ViewStates.Visible;
                             }
                             else
@@ -295,7 +291,7 @@ namespace UltimateIstanbul.AndroidApp
                 // then overwrite it with its own message.
                 if (feedPosts.Count <= 0)
                 {
-                    noEntryText.Text = UltIstManager.SelectedLanguage == Languages.EN ? "There are currently no comments. Be the first to leave a comment." : "Şu anda herhangi bir yorum yok. İlk yorum yapan siz olun.";
+                    noEntryText.Text = UltIstManager.SelectedLanguage == Languages.English ? "There are currently no comments. Be the first to leave a comment." : "Şu anda herhangi bir yorum yok. İlk yorum yapan siz olun.";
                     noEntryText.Visibility = ViewStates.Visible;
                 }
                 else
@@ -314,7 +310,7 @@ namespace UltimateIstanbul.AndroidApp
 
                     if (searchedPlaces.Count == 0)
                     {
-                        noEntryText.Text = UltIstManager.SelectedLanguage == Languages.EN ? "There are currently no comments from your fellow countrymen. Be the first to leave feedback." : "Şu anda ülkeniz için herhangi bir yorum yok. Yorum bırakan ilk siz olun.";
+                        noEntryText.Text = UltIstManager.SelectedLanguage == Languages.English ? "There are currently no comments from your fellow countrymen. Be the first to leave feedback." : "Şu anda ülkeniz için herhangi bir yorum yok. Yorum bırakan ilk siz olun.";
                         noEntryText.Visibility = ViewStates.Visible;
                     }
                     else

@@ -43,7 +43,7 @@ namespace UltimateIstanbul.AndroidApp
 
             // Any option other than Distance selects Rating, so exactly one radio is always
             // checked when the dialog opens.
-            if (activeSortOption == SortOptions.Distance)
+            if (activeSortOption == SortOptions.SortByDistance)
                 radioDistance.Checked = true;
             else
                 radioRating.Checked = true;
@@ -102,7 +102,7 @@ namespace UltimateIstanbul.AndroidApp
                     // activeFilterOptions instance.
                     selectedFilters = adapter.selectedPlaceTypes;
                 }
-                SortOptions sortTypeSelected = radioDistance.Checked ? SortOptions.Distance  : SortOptions.Rating;
+                SortOptions sortTypeSelected = radioDistance.Checked ? SortOptions.SortByDistance  : SortOptions.SortByRating;
 
                 clickedFilterDone(selectedFilters,sortTypeSelected);
             };
@@ -116,22 +116,22 @@ namespace UltimateIstanbul.AndroidApp
         /// </summary>
         public void setTexts()
         {
-            textSortBy.Text = Util.GetUIText(UILanguageText.sortByCaption);
+            textSortBy.Text = Util.GetUIText(UILanguageText.FilterView_sortBy);
             textSortBy.Typeface = StaticHelper.fontBold;
 
-            textFilterBy.Text = Util.GetUIText(UILanguageText.filterByCaption);
+            textFilterBy.Text = Util.GetUIText(UILanguageText.FilterView_filterBy);
             textFilterBy.Typeface = StaticHelper.fontBold;
 
-            textDistance.Text = Util.GetUIText(UILanguageText.secDistanceCaption);
+            textDistance.Text = Util.GetUIText(UILanguageText.FilterView_distance);
             textDistance.Typeface = StaticHelper.fontRegular;
 
-            textRating.Text = Util.GetUIText(UILanguageText.secRatingCaption);
+            textRating.Text = Util.GetUIText(UILanguageText.FilterView_Rating);
             textRating.Typeface = StaticHelper.fontRegular;
 
-            btnClear.Text = Util.GetUIText(UILanguageText.clearButtonCaption);
+            btnClear.Text = Util.GetUIText(UILanguageText.FilterView_clearButton);
             btnClear.Typeface = StaticHelper.fontRegular;
 
-            btnDone.Text = Util.GetUIText(UILanguageText.doneButtonCaption);
+            btnDone.Text = Util.GetUIText(UILanguageText.FilterView_doneButton);
             btnDone.Typeface = StaticHelper.fontRegular;
         }
     }

@@ -392,7 +392,7 @@ namespace UltimateIstanbul.AndroidApp
 
 			// OnCreate is async void, so the code after this await runs after the rest of the
 			// activity setup has already returned to the framework.
-			if (UltIstManager.CurrentUser != null)
+			if (UltIstManager.CurrentUser != null && UltIstManager.CurrentUser.CountryID != 0)
 			{
 				Country currentUser = await UltIstManager.GetItem<Country>(UltIstManager.CurrentUser.CountryID);
 
@@ -578,27 +578,27 @@ namespace UltimateIstanbul.AndroidApp
 			// are gone.
 			if (discoverText != null)
 			{
-				discoverText.Text = Util.GetUIText(UILanguageText.DISCOVER);
+				discoverText.Text = Util.GetUIText(UILanguageText.HomeVC_discoverButton);
 			}
 
 			if (liveText != null)
 			{
-				liveText.Text = Util.GetUIText(UILanguageText.LIVE);
+				liveText.Text = Util.GetUIText(UILanguageText.HomeVC_liveButton);
 			}
 
 			if (transportText != null)
 			{
-				transportText.Text = Util.GetUIText(UILanguageText.TRANSPORT);
+				transportText.Text = Util.GetUIText(UILanguageText.HomeVC_transportButton);
 			}
 
 			if (infoText != null)
 			{
-				infoText.Text = Util.GetUIText(UILanguageText.INFO);
+				infoText.Text = Util.GetUIText(UILanguageText.HomeVC_infoButton);
 			}
 
 			if (mapText != null)
 			{
-				mapText.Text = Util.GetUIText(UILanguageText.MAP);
+				mapText.Text = Util.GetUIText(UILanguageText.HomeVC_mapButton);
 			}
 
 			var aveaMobileLogo = FindViewById<ImageView>(Resource.Id.aveaMobileLogo);

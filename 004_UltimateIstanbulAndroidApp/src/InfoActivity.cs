@@ -39,7 +39,7 @@ namespace UltimateIstanbul.AndroidApp
 			SetContentView (Resource.Layout.InfoDetail);
 
 			ActionBar.SetDisplayHomeAsUpEnabled (false);
-			ActionBar.Title = Util.GetUIText (UILanguageText.Info);
+			ActionBar.Title = Util.GetUIText (UILanguageText.InfoTBC_title);
 			ActionBar.NavigationMode = ActionBarNavigationMode.Tabs;
 
 			contentLayout = FindViewById<FrameLayout> (Resource.Id.infoContent);
@@ -50,11 +50,11 @@ namespace UltimateIstanbul.AndroidApp
 
 			// Tab order must match the index checks in OnLanguageChanged: 0 Culture, 1 Wiki, 2
 			// Souvenirs, 3 Help, 4 Itineraries.
-			AddTab(Util.GetUIText(UILanguageText.Culture), 2130837601, eInfoFragment.Culture);
-			AddTab(Util.GetUIText(UILanguageText.Wiki), 2130837605, eInfoFragment.Wiki);
-			AddTab(Util.GetUIText(UILanguageText.Souvenirs), 2130837602, eInfoFragment.Souvenirs);
-			AddTab(Util.GetUIText(UILanguageText.Help), 2130837603, eInfoFragment.Help);
-			AddTab(Util.GetUIText(UILanguageText.Itineraries), 2130837604, eInfoFragment.Itineraries);
+			AddTab(Util.GetUIText(UILanguageText.InfoTBC_culture), 2130837601, eInfoFragment.Culture);
+			AddTab(Util.GetUIText(UILanguageText.InfoTBC_wiki), 2130837605, eInfoFragment.Wiki);
+			AddTab(Util.GetUIText(UILanguageText.InfoTBC_gift), 2130837602, eInfoFragment.Souvenirs);
+			AddTab(Util.GetUIText(UILanguageText.InfoTBC_help), 2130837603, eInfoFragment.Help);
+			AddTab(Util.GetUIText(UILanguageText.InfoTBC_tour), 2130837604, eInfoFragment.Itineraries);
 
 			OverridePendingTransition(Resource.Animation.abc_slide_in_right, Resource.Animation.abc_slide_out_left);
 
@@ -217,22 +217,22 @@ namespace UltimateIstanbul.AndroidApp
 				TextView text = (TextView)t.CustomView.FindViewById (Resource.Id.TabTextIcon);
 				if(i == 0)
 				{
-					text.Text = Util.GetUIText(UILanguageText.Culture);
+					text.Text = Util.GetUIText(UILanguageText.InfoTBC_culture);
 				}else if(i == 1)
 				{
-					text.Text = Util.GetUIText(UILanguageText.Wiki);
+					text.Text = Util.GetUIText(UILanguageText.InfoTBC_wiki);
 				}else if(i == 2)
 				{
-					text.Text = Util.GetUIText(UILanguageText.Souvenirs);
+					text.Text = Util.GetUIText(UILanguageText.InfoTBC_gift);
 				}else if(i == 3)
 				{
-					text.Text = Util.GetUIText(UILanguageText.Help);
+					text.Text = Util.GetUIText(UILanguageText.InfoTBC_help);
 				}else if(i == 4)
 				{
-					text.Text = Util.GetUIText(UILanguageText.Itineraries);
+					text.Text = Util.GetUIText(UILanguageText.InfoTBC_tour);
 				}
 			}
-			ActionBar.Title = Util.GetUIText (UILanguageText.Info);
+			ActionBar.Title = Util.GetUIText (UILanguageText.InfoTBC_title);
 			// Every fragment except the culture one is dropped here, so on its next selection it
 			// is rebuilt with texts in the new language. The culture fragment refills its own data
 			// when the language changes.

@@ -7,10 +7,8 @@ using Android.Runtime;
 using Android.Util;
 using Android.Views;
 using Android.Widget;
-using UrlImageViewHelper;
 using UltimateIstanbul.Core.Enums;
 
-using Android.App.Usage;
 using Android.Graphics;
 using UltimateIstanbul.Core.BL.Managers;
 
@@ -45,45 +43,45 @@ namespace UltimateIstanbul.AndroidApp
 				cultureExpandableListview = (ExpandableListView)view.FindViewById (Resource.Id.infoListview);
 				cultureData.Add(new ExpandableData () 
 					{ 
-						Title = Util.GetUIText(UILanguageText.QuickFacts), 
+						Title = Util.GetUIText(UILanguageText.CultureVC_QuickFacts), 
 						ImageName= "culture_quickfacts.jpg",
-						Description= Util.GetUIText(UILanguageText.QuickFactsExplaniationSuper).Trim(),
+						Description= Util.GetUIText(UILanguageText.Culture_QuickFacts).Trim(),
 					});
 				cultureData.Add(new ExpandableData () 
 					{ 
-						Title = Util.GetUIText(UILanguageText.Bargaining), 
+						Title = Util.GetUIText(UILanguageText.CultureVC_bargaining), 
 						ImageName= "culture_bargaining.jpg",
-						Description= Util.GetUIText(UILanguageText.BargainingExplainationSuper).Trim(),
+						Description= Util.GetUIText(UILanguageText.Culture_Bargaining).Trim(),
 					});
 				cultureData.Add(new ExpandableData ()
 					{ 
-						Title = Util.GetUIText(UILanguageText.Hamam), 
+						Title = Util.GetUIText(UILanguageText.CultureVC_Hamam), 
 						ImageName= "culture_hamam.jpg",
-						Description= Util.GetUIText(UILanguageText.HamamExplainationSuper).Trim(),
+						Description= Util.GetUIText(UILanguageText.Culture_Hamam).Trim(),
 					});
 				cultureData.Add(new ExpandableData () 
 					{ 
-						Title = Util.GetUIText(UILanguageText.Food), 
+						Title = Util.GetUIText(UILanguageText.CultureVC_food), 
 						ImageName= "culture_food.jpg",
-						Description= Util.GetUIText(UILanguageText.FoodExplainationSuper).Trim(),
+						Description= Util.GetUIText(UILanguageText.Culture_Food).Trim(),
 					});
 				cultureData.Add(new ExpandableData () 
 					{ 
-						Title = Util.GetUIText(UILanguageText.Coffee), 
+						Title = Util.GetUIText(UILanguageText.CultureVC_tea), 
 						ImageName= "culture_coffee.jpg",
-						Description= Util.GetUIText(UILanguageText.CoffeeExplainationSuper).Trim(),
+						Description= Util.GetUIText(UILanguageText.Culture_TeaAndTurkishCoffee).Trim(),
 					});
 				cultureData.Add(new ExpandableData () 
 					{ 
-						Title = Util.GetUIText(UILanguageText.Hospitality), 
+						Title = Util.GetUIText(UILanguageText.CultureVC_hospitality), 
 						ImageName= "culture_hospitality.jpg",
-						Description= Util.GetUIText(UILanguageText.HospitalityExplainationSuper).Trim(),
+						Description= Util.GetUIText(UILanguageText.Culture_Hospitality).Trim(),
 					});
 				cultureData.Add(new ExpandableData () 
 					{ 
-						Title = Util.GetUIText(UILanguageText.Gifts), 
+						Title = Util.GetUIText(UILanguageText.CultureVC_gifts), 
 						ImageName= "culture_gifts.jpg",
-						Description= Util.GetUIText(UILanguageText.GiftsExplainationSuper).Trim(),
+						Description= Util.GetUIText(UILanguageText.Culture_Gifts).Trim(),
 					});
 			}
 			// Runs every time the view is created, with no matching removal until OnDestroy, so a
@@ -150,45 +148,45 @@ namespace UltimateIstanbul.AndroidApp
 			cultureData.Clear ();
 			cultureData.Add(new ExpandableData () 
 				{ 
-					Title = Util.GetUIText(UILanguageText.QuickFacts), 
+					Title = Util.GetUIText(UILanguageText.CultureVC_QuickFacts), 
 					ImageName= "culture_quickfacts.jpg",
-					Description= Util.GetUIText(UILanguageText.QuickFactsExplaniationSuper).Trim(),
+					Description= Util.GetUIText(UILanguageText.Culture_QuickFacts).Trim(),
 				});
 			cultureData.Add(new ExpandableData () 
 				{ 
-					Title = Util.GetUIText(UILanguageText.Bargaining), 
+					Title = Util.GetUIText(UILanguageText.CultureVC_bargaining), 
 					ImageName= "culture_bargaining.jpg",
-					Description= Util.GetUIText(UILanguageText.BargainingExplainationSuper).Trim(),
+					Description= Util.GetUIText(UILanguageText.Culture_Bargaining).Trim(),
 				});
 			cultureData.Add(new ExpandableData () 
 				{ 
-					Title = Util.GetUIText(UILanguageText.Hamam), 
+					Title = Util.GetUIText(UILanguageText.CultureVC_Hamam), 
 					ImageName= "culture_hamam.jpg",
-					Description= Util.GetUIText(UILanguageText.HamamExplainationSuper).Trim(),
+					Description= Util.GetUIText(UILanguageText.Culture_Hamam).Trim(),
 				});
 			cultureData.Add(new ExpandableData () 
 				{ 
-					Title = Util.GetUIText(UILanguageText.Food), 
+					Title = Util.GetUIText(UILanguageText.CultureVC_food), 
 					ImageName= "culture_food.jpg",
-					Description= Util.GetUIText(UILanguageText.FoodExplainationSuper).Trim(),
+					Description= Util.GetUIText(UILanguageText.Culture_Food).Trim(),
 				});
 			cultureData.Add(new ExpandableData () 
 				{ 
-					Title = Util.GetUIText(UILanguageText.Coffee), 
+					Title = Util.GetUIText(UILanguageText.CultureVC_tea), 
 					ImageName= "culture_coffee.jpg",
-					Description= Util.GetUIText(UILanguageText.CoffeeExplainationSuper).Trim(),
+					Description= Util.GetUIText(UILanguageText.Culture_TeaAndTurkishCoffee).Trim(),
 				});
 			cultureData.Add(new ExpandableData () 
 				{ 
-					Title = Util.GetUIText(UILanguageText.Hospitality), 
+					Title = Util.GetUIText(UILanguageText.CultureVC_hospitality), 
 					ImageName= "culture_hospitality.jpg",
-					Description= Util.GetUIText(UILanguageText.HospitalityExplainationSuper).Trim(),
+					Description= Util.GetUIText(UILanguageText.Culture_Hospitality).Trim(),
 				});
 			cultureData.Add(new ExpandableData () 
 				{ 
-					Title = Util.GetUIText(UILanguageText.Gifts), 
+					Title = Util.GetUIText(UILanguageText.CultureVC_gifts), 
 					ImageName= "culture_gifts.jpg",
-					Description= Util.GetUIText(UILanguageText.GiftsExplainationSuper).Trim(),
+					Description= Util.GetUIText(UILanguageText.Culture_Gifts).Trim(),
 				});
 		}
 	}

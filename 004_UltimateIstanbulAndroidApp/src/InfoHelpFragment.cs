@@ -11,7 +11,6 @@ using UltimateIstanbul.Core.BL;
 using UltimateIstanbul.Core.BL.Managers;
 using UltimateIstanbul.Core.Enums;
 using Android.Content;
-using Android.Support.Design.Widget;
 
 
 namespace UltimateIstanbul.AndroidApp
@@ -74,7 +73,7 @@ namespace UltimateIstanbul.AndroidApp
                     if (currencies == null)
                     {
                         currencies = await UltIstManager.GetItems<Currency>();
-                        new AlertView(Activity, Util.GetUIText(UILanguageText.RateUpdate), Util.GetUIText(UILanguageText.RateNotUpdated), Util.GetOKText());
+                        new AlertView(Activity, Util.GetUIText(UILanguageText.RateUpdate), Util.GetUIText(UILanguageText.CurrencyAlert), Util.GetOKText());
                     }
                 }
             }
@@ -110,40 +109,40 @@ namespace UltimateIstanbul.AndroidApp
             helpData.Clear();
             helpData.Add(new ExpandableData
             {
-                Title = Util.GetUIText(UILanguageText.HelpEvisa),
+                Title = Util.GetUIText(UILanguageText.HelpVC_TouristVisa),
                 ImageName = "help_evisa.jpg",
-                Description = Util.GetUIText(UILanguageText.EvisaDetails)
+                Description = Util.GetUIText(UILanguageText.Help_TouristVisa)
             });
             helpData.Add(new ExpandableData
             {
-                Title = Util.GetUIText(UILanguageText.Transportation),
+                Title = Util.GetUIText(UILanguageText.HelpVC_travel),
                 ImageName = "help_Trans.jpg",
-                Description = Util.GetUIText(UILanguageText.TransportationDetails)
+                Description = Util.GetUIText(UILanguageText.Help_Travel)
             });
 
             helpData.Add(new ExpandableData
             {
-                Title = Util.GetUIText(UILanguageText.HelpUsefulNumbers),
+                Title = Util.GetUIText(UILanguageText.HelpVC_numbers),
                 ImageName = "help_Phones.jpg",
-                Description = hotelData + Util.GetUIText(UILanguageText.HelpUsefulNumbersDetails)
+                Description = hotelData + Util.GetUIText(UILanguageText.Help_EmergencyPhones)
             });
             helpData.Add(new ExpandableData
             {
-                Title = Util.GetUIText(UILanguageText.HelpPhrase),
+                Title = Util.GetUIText(UILanguageText.HelpVC_phrases),
                 ImageName = "help_Phrases.jpg",
-                Description = Util.GetUIText(UILanguageText.HelpPhraseDetails)
+                Description = Util.GetUIText(UILanguageText.Help_Phares)
             });
             helpData.Add(new ExpandableData
             {
-                Title = Util.GetUIText(UILanguageText.HelpCurrency),
+                Title = Util.GetUIText(UILanguageText.HelpVC_currencies),
                 ImageName = "help_Exchange.jpg",
                 Description = guideData
             });
             helpData.Add(new ExpandableData
             {
-                Title = Util.GetUIText(UILanguageText.MobileGuide),
+                Title = Util.GetUIText(UILanguageText.HelpVC_aboutUs),
                 ImageName = "help_AboutUs.jpg",
-                Description = Util.GetUIText(UILanguageText.MobileGuideDetails) +
+                Description = Util.GetUIText(UILanguageText.Help_AboutUs) +
                 "",
                 InsideImage = "hologram_logo.png"
             });

@@ -40,7 +40,7 @@ namespace UltimateIstanbul.AndroidApp
                 viewInfo.Typeface = StaticHelper.fontRegular;
 
 
-                viewInfo.Text = Util.GetUIText( UILanguageText.OptionToChooseText);
+                viewInfo.Text = Util.GetUIText( UILanguageText.TourVC_tourSummary);
 
                 // Each tap is recorded with the itinerary title before the detail screen opens.
                 itenariesListView.ItemClick += (sender, e) => {
@@ -58,11 +58,11 @@ namespace UltimateIstanbul.AndroidApp
                 List<TourTitles> titles = new List<TourTitles>();
                 // The list order follows the order the entries are added here, and tap positions
                 // index into this same list.
-                titles.Add(new TourTitles(TourOptions.OneDay, Util.GetUIText(UILanguageText.OneDayItenary)));
-                titles.Add(new TourTitles(TourOptions.ThreeDay, Util.GetUIText(UILanguageText.ThreeDayItenary)));
-                titles.Add(new TourTitles(TourOptions.Besiktas, Util.GetUIText(UILanguageText.BesiktasItenary)));
-                titles.Add(new TourTitles(TourOptions.GoldenHorn, Util.GetUIText(UILanguageText.GoldenHornItenary)));
-                titles.Add(new TourTitles(TourOptions.Taksim, Util.GetUIText(UILanguageText.TaksimItenary)));
+                titles.Add(new TourTitles(TourOptions.OneDay, Util.GetUIText(UILanguageText.TourVC_oneDayTour)));
+                titles.Add(new TourTitles(TourOptions.ThreeDay, Util.GetUIText(UILanguageText.TourVC_threeDayTour)));
+                titles.Add(new TourTitles(TourOptions.Besiktas, Util.GetUIText(UILanguageText.TourVC_besiktasTour)));
+                titles.Add(new TourTitles(TourOptions.GoldenHorn, Util.GetUIText(UILanguageText.TourVC_goldenHornTour)));
+                titles.Add(new TourTitles(TourOptions.Taksim, Util.GetUIText(UILanguageText.TourVC_taksimTour)));
                 itenariesListView.Adapter = new ItenaryAdapter(base.Activity, titles);
             }
             return view;

@@ -37,63 +37,63 @@ namespace UltimateIstanbul.AndroidApp
 
 				souvenirData.Add(new ExpandableData () 
 					{ 
-						Title = Util.GetUIText(UILanguageText.TurkishDelight), 
+						Title = Util.GetUIText(UILanguageText.GiftVC_turkishDelight), 
 						ImageName= "souvenir_TurkishDelight.jpg",
-						Description= Util.GetUIText(UILanguageText.TurkishDelightExplainationSuper).Trim(),
+						Description= Util.GetUIText(UILanguageText.Gift_Turkish_Delight).Trim(),
 					});
 				souvenirData.Add(new ExpandableData () 
 					{ 
-						Title = Util.GetUIText(UILanguageText.EvilEyes), 
+						Title = Util.GetUIText(UILanguageText.GiftVC_evilEyes), 
 						ImageName= "souvenir_EvilEyes.jpg",
-						Description= Util.GetUIText(UILanguageText.EvilEyesExplainationSuper).Trim(),
+						Description= Util.GetUIText(UILanguageText.Gift_EvilEyes).Trim(),
 					});
 				souvenirData.Add(new ExpandableData () 
 					{ 
-						Title = Util.GetUIText(UILanguageText.Hookah), 
+						Title = Util.GetUIText(UILanguageText.GiftVC_hookah), 
 						ImageName= "souvenir_Hookah.jpg",
-						Description= Util.GetUIText(UILanguageText.HookahExplainationSuper).Trim(),
+						Description= Util.GetUIText(UILanguageText.Gift_Hookah).Trim(),
 					});
 				souvenirData.Add(new ExpandableData () 
 					{ 
-						Title = Util.GetUIText(UILanguageText.Tavla), 
+						Title = Util.GetUIText(UILanguageText.GiftVC_tavla), 
 						ImageName= "souvenir_Tavla.jpg",
-						Description= Util.GetUIText(UILanguageText.TavlaExplainationSuper).Trim(),
+						Description= Util.GetUIText(UILanguageText.Gift_TavlaSet).Trim(),
 					});
 				souvenirData.Add(new ExpandableData () 
 					{ 
-						Title = Util.GetUIText(UILanguageText.Pottery), 
+						Title = Util.GetUIText(UILanguageText.GiftVC_iznik), 
 						ImageName= "souvenir_Pottery.jpg",
-						Description= Util.GetUIText(UILanguageText.PotteryExplainationSuper).Trim(),
+						Description= Util.GetUIText(UILanguageText.Gift_İznikStylePottery).Trim(),
 					});
 				souvenirData.Add(new ExpandableData () 
 					{ 
-						Title = Util.GetUIText(UILanguageText.Rug), 
+						Title = Util.GetUIText(UILanguageText.GiftVC_carpet), 
 						ImageName= "souvenir_Carpet.jpg",
-						Description= Util.GetUIText(UILanguageText.RugExplainationSuper).Trim(),
+						Description= Util.GetUIText(UILanguageText.Gift_TurkishCarpets).Trim(),
 					});
 				souvenirData.Add(new ExpandableData () 
 					{ 
-						Title = Util.GetUIText(UILanguageText.Tea), 
+						Title = Util.GetUIText(UILanguageText.GiftVC_tea), 
 						ImageName= "souvenir_Tea.jpg",
-						Description= Util.GetUIText(UILanguageText.TeaExplainationSuper).Trim(),
+						Description= Util.GetUIText(UILanguageText.Gift_Tea).Trim(),
 					});
 				souvenirData.Add(new ExpandableData () 
 					{ 
-						Title = Util.GetUIText(UILanguageText.CoffeeSet), 
+						Title = Util.GetUIText(UILanguageText.GiftVC_coffeePot), 
 						ImageName= "souvenir_CoffeeSet.jpg",
-						Description= Util.GetUIText(UILanguageText.CoffeeSetExplainationSuper).Trim(),
+						Description= Util.GetUIText(UILanguageText.Gift_TurkishCoffeePot).Trim(),
 					});
 				souvenirData.Add(new ExpandableData () 
 					{ 
-						Title = Util.GetUIText(UILanguageText.Fes), 
+						Title = Util.GetUIText(UILanguageText.GiftVC_fez), 
 						ImageName= "souvenir_Fes.jpg",
-						Description= Util.GetUIText(UILanguageText.FesExplainationSuper).Trim(),
+						Description= Util.GetUIText(UILanguageText.Gift_Fez).Trim(),
 					});
 				souvenirData.Add(new ExpandableData () 
 					{ 
-						Title = Util.GetUIText(UILanguageText.Pismaniye), 
+						Title = Util.GetUIText(UILanguageText.GiftVC_pismaniye), 
 						ImageName= "souvenir_Pismaniye.jpg",
-						Description= Util.GetUIText(UILanguageText.PismaniyeExplainationSuper).Trim(),
+						Description= Util.GetUIText(UILanguageText.Gift_Pişmaniye).Trim(),
 					});
 			}
 			return view;

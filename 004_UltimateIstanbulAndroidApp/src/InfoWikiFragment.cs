@@ -24,7 +24,6 @@ using Android.Graphics.Drawables;
 using Android.Locations;
 using ModernHttpClient;
 using System.Net.Http;
-using Android.Support.V4.Content;
 using Android.Content.Res;
 
 namespace UltimateIstanbul.AndroidApp
@@ -71,7 +70,7 @@ namespace UltimateIstanbul.AndroidApp
 
             // The sort uses the same name field that the search matches on: NameTr for Turkish,
             // Name otherwise.
-            if (UltIstManager.SelectedLanguage == Languages.Tr)
+            if (UltIstManager.SelectedLanguage == Languages.Turkish)
                 places.Sort((c1, c2) => c1.NameTr.CompareTo(c2.NameTr));
             else
                 places.Sort((c1, c2) => c1.Name.CompareTo(c2.Name));
@@ -150,7 +149,7 @@ namespace UltimateIstanbul.AndroidApp
             List<PlaceNew> f = new List<PlaceNew>();
             // Matching is case-insensitive on Name only for English. Every other language matches
             // on NameTr, while the sort checks for Turkish instead.
-            if (UltIstManager.SelectedLanguage == Languages.En)
+            if (UltIstManager.SelectedLanguage == Languages.English)
                 f = places.Where(p => p.Name.ToLower().Contains(text.ToLower())).ToList();
             else
                 f = places.Where(p => p.NameTr.ToLower().Contains(text.ToLower())).ToList();
@@ -160,7 +159,7 @@ namespace UltimateIstanbul.AndroidApp
             if (f.Count == 0)
             {
                 var fb = view.FindViewById<TextView>(Resource.Id.wiki_emptyText);
-                fb.Text = UltIstManager.SelectedLanguage == Languages.Tr ?
+                fb.Text = UltIstManager.SelectedLanguage == Languages.Turkish ?
                     "Aradığınız kriterlere uygun sonuç bulunamadı." :
                     "Sorry, no results match your search.";
 

@@ -12,8 +12,6 @@ using Android.Webkit;
 using Android.Widget;
 using Java.Lang;
 using Object = Java.Lang.Object;
-using UltimateIstanbul.AndroidApp.Extra.Adapters;
-using UltimateIstanbul.Core.Entities;
 using UltimateIstanbul.Core.BL.Managers;
 using Xamarin;
 using UltimateIstanbul.AndroidApp;
@@ -48,8 +46,8 @@ namespace UltimateIstanbul.AndroidApp
             // Inflating with attachToRoot false leaves adding the view to open().
             mView = inflater.Inflate(layoutResId, parent, false);
 
-            LinearLayout layout = mView.FindViewById<LinearLayout>(Resource.Id.balloon_main_layout);
-            TextView lblTitle = mView.FindViewById<TextView>(Resource.Id.balloon_item_title);
+            LinearLayout layout = mView.FindViewById<LinearLayout>(Resource.Id.popupLayout);
+            TextView lblTitle = mView.FindViewById<TextView>(Resource.Id.popupText);
             if (iPlaceID != -1)
             {
                 // Tapping the popup opens the place details for iPlaceID.

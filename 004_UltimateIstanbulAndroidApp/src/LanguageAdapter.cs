@@ -2,7 +2,6 @@ using Android.Views;
 using Android.Widget;
 using System.Collections.Generic;
 using Android.Graphics;
-using UltimateIstanbul.Android;
 using UltimateIstanbul.Core;
 using UltimateIstanbul.Core.BL.Managers;
 

@@ -11,10 +11,7 @@ using UltimateIstanbul.Core.BL;
 using UltimateIstanbul.Core.BL.Managers;
 using UltimateIstanbul.Core;
 
-using Android.Gms.Maps;
-using Android.Gms.Maps.Model;
 using Android.Content;
-using Com.Ostebaronen.Droid.ViewPagerIndicator;
 using Android.Webkit;
 using UltimateIstanbul.Core.Enums;
 
@@ -51,7 +48,7 @@ namespace UltimateIstanbul.AndroidApp
 
 
             ActionBar.SetDisplayHomeAsUpEnabled(false);
-            this.ActionBar.Title = Util.GetUIText(UILanguageText.Live);
+            this.ActionBar.Title = Util.GetUIText(UILanguageText.LiveTBC_title);
             ActionBar.NavigationMode = ActionBarNavigationMode.Tabs;
 
 
@@ -62,9 +59,9 @@ namespace UltimateIstanbul.AndroidApp
             // TabUnselected.
             fragmentTransaction = FragmentManager.BeginTransaction();
 
-            AddTab(Util.GetUIText(UILanguageText.Promo), Resource.Drawable.icon_promo, eLiveFragment.Promo);
-            AddTab(Util.GetUIText(UILanguageText.Articles), Resource.Drawable.icon_articles, eLiveFragment.Articles);
-            AddTab(Util.GetUIText(UILanguageText.UI_FEED), Resource.Drawable.icon_feeds, eLiveFragment.Feed);
+            AddTab(Util.GetUIText(UILanguageText.LiveTBC_promos), Resource.Drawable.icon_promo, eLiveFragment.Promo);
+            AddTab(Util.GetUIText(UILanguageText.LiveTBC_articles), Resource.Drawable.icon_articles, eLiveFragment.Articles);
+            AddTab(Util.GetUIText(UILanguageText.LiveTBC_feed), Resource.Drawable.icon_feeds, eLiveFragment.Feed);
 
 			// This sets the entry animation; OnPause sets the matching exit slide.
 			OverridePendingTransition (Resource.Animation.slide_up, Resource.Animation.complete_slide);

@@ -11,8 +11,6 @@ using Android.Webkit;
 using Android.Widget;
 using Java.Lang;
 using Object = Java.Lang.Object;
-using UltimateIstanbul.AndroidApp.Extra.Adapters;
-using UltimateIstanbul.Core.Entities;
 using UltimateIstanbul.Core.BL.Managers;
 using Xamarin;
 using UltimateIstanbul.AndroidApp;

@@ -20,6 +20,21 @@ namespace UltimateIstanbul.AndroidApp
 		}
     }
     
+    /// <summary>
+    /// The app's shared bitmap cache: an in-memory MyLruCache with an eighth of the heap as its byte
+    /// budget. The name and version are not used, as nothing is kept on disk.
+    /// </summary>
+    public class BitmapCache
+    {
+        MyLruCache memoryCache;
+
+        public static BitmapCache CreateCache(Android.Content.Context context, string name, string version)
+        {
+            int cacheSize = (int)(Java.Lang.Runtime.GetRuntime().MaxMemory() / 8);
+            return new BitmapCache { memoryCache = new MyLruCache(cacheSize) };
+        }
+    }
+
     class ManagedBitmapDrawable : Android.Graphics.Drawables.BitmapDrawable
     {
     }

@@ -6,7 +6,6 @@ using Android.Views;
 using Android.Widget;
 using UltimateIstanbul.Core.BL;
 using UltimateIstanbul.Core.BL.Managers;
-using UltimateIstanbul.Core.Info;
 using System;
 using System.IO;
 using System.IO.Compression.Zip;
@@ -16,7 +15,6 @@ using Android.Content.PM;
 using Android.Graphics.Drawables;
 using Android.Graphics;
 using Android.Locations;
-using UltimateIstanbul.Core.BL.Extensions;
 using Android.Provider;
 using MobileAppTracking;
 using Android.Gms.Ads.Identifier;
@@ -170,15 +168,26 @@ namespace UltimateIstanbul.AndroidApp
                 }
 
             }
-            // These steps run in this order: tables first, then the user check, then the statics.
-            // HandleLogin reads UltIstManager.CurrentUser and StaticHelper.internetConnectivity,
-            // so both must be set before it runs.
+            // These steps run in this order: tables first, then the user check, then the server
+            // content when online, then the statics. HandleLogin reads UltIstManager.CurrentUser
+            // and StaticHelper.internetConnectivity, so both must be set before it runs.
             await UltIstManager.CreateTables();
             await UltIstManager.CheckUser();
-            await UltIstManager.SetStatics();
             StaticHelper.internetConnectivity = StaticHelper.CheckInternetConnection(this);
             var feedAds = await UltIstManager.GetItems<RotatingAd>();
             StaticHelper.lRotatingAds = feedAds;
+            if (StaticHelper.internetConnectivity)
+            {
+                try
+                {
+                    await GetDataFromServer();
+                }
+                catch
+                {
+                    //server not reachable: the stored content is used.
+                }
+            }
+            await UltIstManager.SetStatics();
             HandleLogin();
             MobileAppTracker.Instance.MeasureSession();
             StaticHelper.networkStatusMonitor = new NetworkStatusMonitor();
@@ -252,6 +261,7 @@ namespace UltimateIstanbul.AndroidApp
             await UltIstManager.GetPlacesFromServer();
             await UltIstManager.GetTransportationInfoFromServer();
             await UltIstManager.GetWifiHotspotsFromServer();
+            StaticHelper.lRotatingAds = await UltIstManager.GetRotatingAdsFromServer();
         }
 
        
@@ -297,15 +307,14 @@ namespace UltimateIstanbul.AndroidApp
         }
 
         /// <summary>
-        /// The value true skips language choice and opens UserActivity with the "Settings" extra.
-        /// The value false starts at LanguageActivity.
+        /// The value true skips language choice and opens UserActivity, which goes on to the home
+        /// screen after saving. The value false starts at LanguageActivity.
         /// </summary>
         private void OpenLoginScreen(bool languageSelected)
         {
             if (languageSelected)
             {
                 Intent intent = new Intent(this, typeof(UserActivity));
-                intent.PutExtra("Settings", true);
                 StartActivity(intent);
                 return;
             }

@@ -13,9 +13,6 @@ using Java.Lang;
 using Java.Util;
 
 using Object = Java.Lang.Object;
-using UltimateIstanbul.AndroidApp.Extra.Adapters;
-using UltimateIstanbul.AndroidApp.UI.Extra;
-using UltimateIstanbul.Core.Entities;
 using UltimateIstanbul.Core.BL.Managers;
 using Xamarin;
 using UltimateIstanbul.AndroidApp;
@@ -64,7 +61,7 @@ namespace UltimateIstanbul.AndroidApp
                 {
                     // Other popups are closed before this one opens, so at most one stays open
                     // after a tap.
-                    var popup = new InfoWindow(Resource.Layout.popup, mapView, overlayItem.getTitle(), overlayItem.iPlaceID);
+                    var popup = new InfoWindow(Resource.Layout.MapPopup, mapView, overlayItem.getTitle(), overlayItem.iPlaceID);
                     InfoWindow.closeAllInfoWindowsOn(mapView);
                     overlayItem.showBubble(popup, mapView, true);
                 }

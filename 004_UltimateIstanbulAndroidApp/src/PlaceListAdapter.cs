@@ -148,7 +148,7 @@ namespace UltimateIstanbul.AndroidApp
                     holder.placeRatingImages[4] = view.FindViewById<ImageView>(Resource.Id.star5);
                 }
 
-                holder.placeName.Text = (Core.BL.Managers.UltIstManager.SelectedLanguage == Core.Enums.Languages.en) ? place.Name : place.NameTr;
+                holder.placeName.Text = (Core.BL.Managers.UltIstManager.SelectedLanguage == Core.Enums.Languages.English) ? place.Name : place.NameTr;
                 holder.placeType.Text = Util.GetCellTypeText(place.PlaceInnerType);
 
                 // A distance of zero or less leaves the text unset, so a recycled row may still
@@ -168,7 +168,7 @@ namespace UltimateIstanbul.AndroidApp
 
                 // Description text is set only for promo and premium rows; normal rows leave it as
                 // it is.
-                if (place.IsPromo || place.IsPremium) holder.placeExplanation.Text = (Core.BL.Managers.UltIstManager.SelectedLanguage == Core.Enums.Languages.en) ? place.Description : place.DescriptionTr;
+                if (place.IsPromo || place.IsPremium) holder.placeExplanation.Text = (Core.BL.Managers.UltIstManager.SelectedLanguage == Core.Enums.Languages.English) ? place.Description : place.DescriptionTr;
 
                 ratingHandler.SetStarsForRating(place.Rating, holder.placeRatingImages, false);
 

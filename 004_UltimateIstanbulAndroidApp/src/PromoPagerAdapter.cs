@@ -11,7 +11,6 @@ using Android.OS;
 using Java.Lang;
 using Java.Net;
 
-using UltimateIstanbul.Android.WSResources;
 using Android.App;
 using UltimateIstanbul.Core;
 using Android.Graphics;

@@ -247,6 +247,36 @@ namespace UltimateIstanbul.AndroidApp {
 			// aapt resource value: 0x7f04000d
 			public const int top_up_telvirix = 2130968589;
 			
+			public const int abc_slide_in_left = 2130968590;
+			public const int abc_slide_in_right = 2130968591;
+			public const int abc_slide_out_left = 2130968592;
+			public const int abc_slide_out_right = 2130968593;
+			public const int anim_slide_in_from_top = 2130968594;
+			public const int anim_slide_left_out = 2130968595;
+			public const int close_main = 2130968596;
+			public const int close_next = 2130968597;
+			public const int complete_slide = 2130968598;
+			public const int enter = 2130968599;
+			public const int exit = 2130968600;
+			public const int exitStay = 2130968601;
+			public const int no_movement = 2130968602;
+			public const int open_main = 2130968603;
+			public const int open_next = 2130968604;
+			public const int slide_down = 2130968605;
+			public const int slide_down_in = 2130968606;
+			public const int slide_down_out = 2130968607;
+			public const int slide_in_left = 2130968608;
+			public const int slide_in_right = 2130968609;
+			public const int slide_out_left = 2130968610;
+			public const int slide_out_right = 2130968611;
+			public const int slide_up = 2130968612;
+			public const int slide_up_in = 2130968613;
+			public const int slide_up_out = 2130968614;
+			public const int stayEnter = 2130968615;
+			public const int thyLogoSlideDown = 2130968616;
+			public const int thyLogoSlideUp = 2130968617;
+			public const int thyTextSlideUp = 2130968618;
+			
 			static Animation() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();
 			}
@@ -1129,6 +1159,25 @@ namespace UltimateIstanbul.AndroidApp {
 			// aapt resource value: 0x7f0200ab
 			public const int x2 = 2130837675;
 			
+			public const int MyCountryFilterOption = 2130837676;
+			public const int UI_ns_mobile_logo = 2130837677;
+			public const int UI_ns_mobile_logo_eng = 2130837678;
+			public const int avis_logo = 2130837679;
+			public const int budget_logo = 2130837680;
+			public const int car = 2130837681;
+			public const int car_keys = 2130837682;
+			public const int europcar_logo = 2130837683;
+			public const int icon_articles = 2130837684;
+			public const int icon_feeds = 2130837685;
+			public const int icon_promo = 2130837686;
+			public const int notification_icon = 2130837687;
+			public const int star_empty_white = 2130837688;
+			public const int star_empty_yellow = 2130837689;
+			public const int star_full_blue = 2130837690;
+			public const int star_full_yellow = 2130837691;
+			public const int star_half_blue = 2130837692;
+			public const int star_half_yellow = 2130837693;
+			
 			static Drawable() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();
 			}
@@ -1615,6 +1664,109 @@ namespace UltimateIstanbul.AndroidApp {
 			
 			public const int ımageView3 = 2131493012;
 			
+			public const int ItenaryDayInfo = 2131493102;
+			public const int ItenaryDayItemList = 2131493103;
+			public const int LanguageSpinner = 2131493104;
+			public const int PullToRefreshListView = 2131493105;
+			public const int PullToRefreshListView_WrapperView = 2131493106;
+			public const int TabImageIcon = 2131493107;
+			public const int TabTextIcon = 2131493108;
+			public const int aveaMobileLogo = 2131493109;
+			public const int back_backImage = 2131493110;
+			public const int bottombar_bottomBarProgress = 2131493111;
+			public const int btnCancel = 2131493112;
+			public const int btnClear = 2131493113;
+			public const int btnDone = 2131493114;
+			public const int btnNext = 2131493115;
+			public const int btnSave = 2131493116;
+			public const int centerButton = 2131493117;
+			public const int checkList = 2131493118;
+			public const int contentLayout = 2131493119;
+			public const int countryNameText = 2131493120;
+			public const int discoverButton = 2131493121;
+			public const int feedComment = 2131493122;
+			public const int feedFlagImage = 2131493123;
+			public const int feedPlaceImage = 2131493124;
+			public const int feedTime = 2131493125;
+			public const int filterOptions = 2131493126;
+			public const int filter_checkbox = 2131493127;
+			public const int filter_item_icon = 2131493128;
+			public const int filter_item_text = 2131493129;
+			public const int help_expandableListView = 2131493130;
+			public const int homeScreenIcon = 2131493131;
+			public const int imageCompanyImage = 2131493132;
+			public const int imageViewItemImage = 2131493133;
+			public const int image_mapImage = 2131493134;
+			public const int infoButton = 2131493135;
+			public const int infoContent = 2131493136;
+			public const int infoHelpProgBar = 2131493137;
+			public const int infoListview = 2131493138;
+			public const int infoListviewChildRow_ImageView = 2131493139;
+			public const int infoListviewChildRow_TextView = 2131493140;
+			public const int infoListviewParentRow_ImageView = 2131493141;
+			public const int infoListviewParentRow_TitleView = 2131493142;
+			public const int infoWikiProgBar = 2131493143;
+			public const int item_name = 2131493144;
+			public const int itenaryListTitle = 2131493145;
+			public const int ivHomeScreenStatusBar = 2131493146;
+			public const int ivRotatingAdTopCloseIcon = 2131493147;
+			public const int liner_filter = 2131493148;
+			public const int listImage = 2131493149;
+			public const int listText = 2131493150;
+			public const int listTitle = 2131493151;
+			public const int liveButton = 2131493152;
+			public const int llListItems = 2131493153;
+			public const int loginPageCountrySpinner = 2131493154;
+			public const int loginPageEmailText = 2131493155;
+			public const int loginScreenWaitLayout = 2131493156;
+			public const int mapButton = 2131493157;
+			public const int myLocationLayout = 2131493158;
+			public const int orderByLayout = 2131493159;
+			public const int progBar = 2131493160;
+			public const int radioDistance = 2131493161;
+			public const int radioRating = 2131493162;
+			public const int refresh_refreshImage = 2131493163;
+			public const int rentAcarListView = 2131493164;
+			public const int rlRotatingAdTopBar = 2131493165;
+			public const int rotatingAdsLayout = 2131493166;
+			public const int simpleProgressBar = 2131493167;
+			public const int sortGroup = 2131493168;
+			public const int star1 = 2131493169;
+			public const int star2 = 2131493170;
+			public const int star3 = 2131493171;
+			public const int star4 = 2131493172;
+			public const int star5 = 2131493173;
+			public const int tabtext = 2131493174;
+			public const int textDistance = 2131493175;
+			public const int textFilterBy = 2131493176;
+			public const int textFrom = 2131493177;
+			public const int textItem = 2131493178;
+			public const int textRating = 2131493179;
+			public const int textSortBy = 2131493180;
+			public const int textTo = 2131493181;
+			public const int textdescription = 2131493182;
+			public const int tfzButton = 2131493183;
+			public const int thyBackImage = 2131493184;
+			public const int thyBlueBack = 2131493185;
+			public const int thyFlyTurkishBtn = 2131493186;
+			public const int thyFlyTurkishText = 2131493187;
+			public const int thyLogo = 2131493188;
+			public const int thySlidingDrawer = 2131493189;
+			public const int thyText = 2131493190;
+			public const int thyTouristanbulBtn = 2131493191;
+			public const int thyTouristanbulText = 2131493192;
+			public const int thyUpImage = 2131493193;
+			public const int transportButton = 2131493194;
+			public const int transportTextView = 2131493195;
+			public const int transport_spinner_item_textView = 2131493196;
+			public const int transportationDirections = 2131493197;
+			public const int turkTelekomLogo = 2131493198;
+			public const int turkTelekomText = 2131493199;
+			public const int tvRotatingAdTopText = 2131493200;
+			public const int view_wrapper = 2131493201;
+			public const int wikiList = 2131493202;
+			public const int wiki_emptyText = 2131493203;
+			
 			static Id() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();
 			}
@@ -1802,6 +1954,45 @@ namespace UltimateIstanbul.AndroidApp {
 			// aapt resource value: 0x7f030032
 			public const int WebViewLayout = 2130903090;
 			
+			public const int ActionBarTabView = 2130903091;
+			public const int ArticleItem = 2130903092;
+			public const int CountryCellLayout = 2130903093;
+			public const int FeedFragment = 2130903094;
+			public const int FeedItem = 2130903095;
+			public const int FilterOptionsDialog = 2130903096;
+			public const int Fragment_Block_Content = 2130903097;
+			public const int HomeScreenActivity = 2130903098;
+			public const int InfoDetail = 2130903099;
+			public const int InfoListview = 2130903100;
+			public const int InfoListviewChildRow = 2130903101;
+			public const int InfoListviewParentRow = 2130903102;
+			public const int LanguageScreen = 2130903103;
+			public const int ListItem_Spinner = 2130903104;
+			public const int ListItemsTourSelection = 2130903105;
+			public const int Main = 2130903106;
+			public const int MyCustomSpinnerDropDownItem = 2130903107;
+			public const int PlaceListAdItem = 2130903108;
+			public const int PlaceListItem = 2130903109;
+			public const int PlaceListItemPremium = 2130903110;
+			public const int PlaceListItemPromo = 2130903111;
+			public const int PromotionItem = 2130903112;
+			public const int SingleItenaryItem = 2130903113;
+			public const int TabItem = 2130903114;
+			public const int Tabbed = 2130903115;
+			public const int TourDetailLayout = 2130903116;
+			public const int UserInfoScreen = 2130903117;
+			public const int activity_tax_free_zone = 2130903118;
+			public const int detail_filter_item = 2130903119;
+			public const int fragment_article_detail = 2130903120;
+			public const int fragment_rentacar = 2130903121;
+			public const int fragment_transportation = 2130903122;
+			public const int info_help = 2130903123;
+			public const int info_itenaries = 2130903124;
+			public const int info_wiki = 2130903125;
+			public const int place_to_eat_row = 2130903126;
+			public const int simple_spinner_dropdown_item = 2130903127;
+			public const int spinner_item = 2130903128;
+			
 			static Layout() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();
 			}
@@ -1819,6 +2010,10 @@ namespace UltimateIstanbul.AndroidApp {
 			public const int action_search = 2131427330;
 			
 			public const int action_settings = 2131427331;
+			
+			public const int ActionMenu = 2131427332;
+			public const int search_menu = 2131427333;
+			public const int settings_menu = 2131427334;
 			
 			static Menu() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();
@@ -1957,6 +2152,8 @@ namespace UltimateIstanbul.AndroidApp {
 			public const int store_picture_title = 2131034144;
 			
 			public const int xamarin_id = 2131034175;
+			
+			public const int XamarinMobileInsightsDSN = 2131034176;
 			
 			static String() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();

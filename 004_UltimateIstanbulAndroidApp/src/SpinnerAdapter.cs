@@ -84,30 +84,30 @@ namespace UltimateIstanbul.AndroidApp
 			// Any place not matched below shows an empty label.
 			var transportTypeString = "";
 			switch(data[position]){
-			case TransportationPlaces.TaxiSultanahmet:
+			case TransportationPlaces.SultanAhmet:
 				transportTypeString = "Sultanahmet";
 				break;
-			case TransportationPlaces.TaxiTaksim:
+			case TransportationPlaces.Taksim:
 				transportTypeString = "Taksim";
 				break;
-			case TransportationPlaces.TaxiAtatürk:
+			case TransportationPlaces.AtaturkAirport:
 				// Only the airport labels depend on the language, read at each bind, so a language
 				// change shows on the next redraw.
 				transportTypeString = UltIstManager.SelectedLanguage == Languages.English ? "Atatürk Airport" : "Atatürk Havalimanı";
 				break;
-			case TransportationPlaces.TaxiBeşiktaşOrtaköy:
+			case TransportationPlaces.BesiktasOrtakoy:
 				transportTypeString = "Beşiktaş/Ortaköy";
 				break;
-			case TransportationPlaces.TaxiNişantaşı:
+			case TransportationPlaces.Nisantasi:
 				transportTypeString = "Nişantaşı";
 				break;
-			case TransportationPlaces.TaxiSabiha:
+			case TransportationPlaces.SabihaGokcenAirport:
 				transportTypeString = UltIstManager.SelectedLanguage == Languages.English ? "Sabiha Gökçen Airport" : "Sabiha Gökçen Havalimanı";
 				break;
-			case TransportationPlaces.TaxiKadıköy:
+			case TransportationPlaces.Kadikoy:
 				transportTypeString = "Kadıköy";
 				break;
-			case TransportationPlaces.TaxiBağdatCaddesi:
+			case TransportationPlaces.BagdatCaddesi:
 				transportTypeString = "Bağdat Caddesi";
 				break;
 			}

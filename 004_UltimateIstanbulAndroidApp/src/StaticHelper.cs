@@ -58,7 +58,7 @@ namespace UltimateIstanbul.AndroidApp
             // again. Callers must keep the flag updated.
             if (!StaticHelper.internetConnectivity)
             {
-                var alert = new AlertView(context, Util.GetUIText(UILanguageText.ConnectionRequired), connectionExpl, Util.GetOKText ());
+                var alert = new AlertView(context, Util.GetUIText(UILanguageText.ConnectionAlertTitle), connectionExpl, Util.GetOKText ());
             }
         }
 

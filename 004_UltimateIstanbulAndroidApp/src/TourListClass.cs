@@ -51,37 +51,37 @@ namespace UltimateIstanbul.AndroidApp
                 // Days are shown in insertion order only if the caller enumerates the dictionary
                 // as added; nothing here sorts by heading. The ThreeDay tour fills six day
                 // headings.
-                al.Add(Util.GetUIText(UILanguageText.ThreeDay_Day1), new List<PlaceNew> {                                                     
+                al.Add(Util.GetUIText(UILanguageText.Tour_threeDay1stMorning), new List<PlaceNew> {                                                     
                                                     await UltIstManager.GetItem<PlaceNew>(11), 
                                                     await UltIstManager.GetItem<PlaceNew>(26),
                                                     await UltIstManager.GetItem<PlaceNew>(21), await UltIstManager.GetItem<PlaceNew>(27)
                 });
 
 
-                al.Add(Util.GetUIText(UILanguageText.ThreeDay_Day2), new List<PlaceNew> {                                                     
+                al.Add(Util.GetUIText(UILanguageText.Tour_threeDay1stAfternoon), new List<PlaceNew> {                                                     
                                                      await UltIstManager.GetItem<PlaceNew>(18), await UltIstManager.GetItem<PlaceNew>(6), await UltIstManager.GetItem<PlaceNew>(56)                              
                 });
 
-                al.Add(Util.GetUIText(UILanguageText.ThreeDay_Day3), new List<PlaceNew> {                                                     
+                al.Add(Util.GetUIText(UILanguageText.Tour_threeDay2ndMorning), new List<PlaceNew> {                                                     
                                                     await UltIstManager.GetItem<PlaceNew>(47),
                                                     await UltIstManager.GetItem<PlaceNew>(13),
                                                      await UltIstManager.GetItem<PlaceNew>(312)
                 });
 
-                al.Add(Util.GetUIText(UILanguageText.ThreeDay_Day4), new List<PlaceNew> {                                                     
+                al.Add(Util.GetUIText(UILanguageText.Tour_threeDay2ndAfternoon), new List<PlaceNew> {                                                     
                                                      await UltIstManager.GetItem<PlaceNew>(48),
                                                      await UltIstManager.GetItem<PlaceNew>(5),
                                                      await UltIstManager.GetItem<PlaceNew>(72),
                                                      await UltIstManager.GetItem<PlaceNew>(311)
                 });
 
-                al.Add(Util.GetUIText(UILanguageText.ThreeDay_Day5), new List<PlaceNew> {
+                al.Add(Util.GetUIText(UILanguageText.Tour_threeDay3rdMorning), new List<PlaceNew> {
                                                     await UltIstManager.GetItem<PlaceNew>(2),                     
                                                      await UltIstManager.GetItem<PlaceNew>(34)
                                               
                 });
 
-                al.Add(Util.GetUIText(UILanguageText.ThreeDay_Day6), new List<PlaceNew> {
+                al.Add(Util.GetUIText(UILanguageText.Tour_threeDay3rdAfternoon), new List<PlaceNew> {
                     await UltIstManager.GetItem<PlaceNew>(73),
                                                     await UltIstManager.GetItem<PlaceNew>(52),
                                                     await UltIstManager.GetItem<PlaceNew>(74),
@@ -111,13 +111,13 @@ namespace UltimateIstanbul.AndroidApp
             {
                 al.Clear();
                 
-                al.Add(Util.GetUIText(UILanguageText.Besiktas), new List<PlaceNew> { 
+                al.Add(Util.GetUIText(UILanguageText.Tour_besiktasMorning), new List<PlaceNew> { 
                     await UltIstManager.GetItem<PlaceNew>(2), 
                     await UltIstManager.GetItem<PlaceNew>(38),
                     await UltIstManager.GetItem<PlaceNew>(34)
                 });
 
-                al.Add(Util.GetUIText(UILanguageText.Ortakoy), new List<PlaceNew> {
+                al.Add(Util.GetUIText(UILanguageText.Tour_besiktasAfternoon), new List<PlaceNew> {
                     await UltIstManager.GetItem<PlaceNew>(70),
                     await UltIstManager.GetItem<PlaceNew>(4),
                     await UltIstManager.GetItem<PlaceNew>(46)

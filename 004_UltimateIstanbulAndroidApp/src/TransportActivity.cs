@@ -12,7 +12,6 @@ using UltimateIstanbul.Core.BL.Managers;
 using UltimateIstanbul.Core;
 
 using Android.Content;
-using Com.Ostebaronen.Droid.ViewPagerIndicator;
 using Android.Webkit;
 using UltimateIstanbul.Core.Enums;
 
@@ -48,7 +47,7 @@ namespace UltimateIstanbul.AndroidApp
 
 
 			ActionBar.SetDisplayHomeAsUpEnabled (false);
-			this.ActionBar.Title = Util.GetUIText (UILanguageText.UI_TRANSPORT);
+			this.ActionBar.Title = Util.GetUIText (UILanguageText.TransportTBC_title);
 			ActionBar.NavigationMode = ActionBarNavigationMode.Tabs;
 
 
@@ -58,8 +57,8 @@ namespace UltimateIstanbul.AndroidApp
 			// tab is added. Later switches use the transaction begun in TabUnselected.
 			fragmentTransaction = FragmentManager.BeginTransaction ();
 
-			AddTab(Util.GetUIText(UILanguageText.UI_TRANSPORTATION), Resource.Drawable.car,eTransportFragment.Transport);
-			AddTab(Util.GetUIText(UILanguageText.UI_RENTACAR), Resource.Drawable.car_keys, eTransportFragment.RentACar);
+			AddTab(Util.GetUIText(UILanguageText.TransportTBC_public), Resource.Drawable.car,eTransportFragment.Transport);
+			AddTab(Util.GetUIText(UILanguageText.TransportTBC_rentacar), Resource.Drawable.car_keys, eTransportFragment.RentACar);
 			
 			OverridePendingTransition (Resource.Animation.slide_up, Resource.Animation.complete_slide);
 

@@ -73,8 +73,8 @@ namespace UltimateIstanbul.AndroidApp
                 transportationDirections.Typeface = StaticHelper.fontRegular;
             }
 
-            textFrom.Text = Util.GetUIText(UILanguageText.FROM);
-            textTo.Text = Util.GetUIText(UILanguageText.TO);
+            textFrom.Text = Util.GetUIText(UILanguageText.Transportation_from);
+            textTo.Text = Util.GetUIText(UILanguageText.Transportation_to);
 
             // Seeds both lists from the full place list with a different entry removed, so the
             // initial From and To choices never match: From drops entry 1 and To drops entry 0.
@@ -201,7 +201,7 @@ namespace UltimateIstanbul.AndroidApp
         {
             Transportation transportation =  await UltIstManager.GetTransportationText(_fromSelection, _toSelection);
             // English uses DescriptionEn; every other language shows DescriptionTr.
-            transportationDirections.Text = (UltIstManager.SelectedLanguage == Languages.ENGLISH ? transportation.DescriptionEn : transportation.DescriptionTr);
+            transportationDirections.Text = (UltIstManager.SelectedLanguage == Languages.English ? transportation.DescriptionEn : transportation.DescriptionTr);
         }
     }
 }

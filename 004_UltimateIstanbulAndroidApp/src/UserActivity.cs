@@ -4,7 +4,6 @@ using Android.Content.PM;
 using Android.OS;
 using Android.Views;
 using Android.Widget;
-using UltimateIstanbul.Android;
 using UltimateIstanbul.Core;
 using UltimateIstanbul.Core.BL;
 using Android.Preferences;
@@ -54,14 +53,14 @@ namespace UltimateIstanbul.AndroidApp
             {
                 if (!EmailValidation.IsValidEmail(email.Text))
                 {
-                    AlertView alert = new AlertView(this, Util.GetUIText(UILanguageText.EmailInfoErrorMessageTitle), Util.GetUIText(UILanguageText.EmailInfoErrorMessage), Util.GetOKText());
+                    AlertView alert = new AlertView(this, Util.GetUIText(UILanguageText.eMailAlertTitle), Util.GetUIText(UILanguageText.emailAlert), Util.GetOKText());
                     return;
                 }
 
                 // From settings a country is optional; on first launch one must be chosen.
                 if (selectedCountry == null && !isSettings)
                 {
-                    AlertView alert = new AlertView(this, Util.GetUIText(UILanguageText.ChooseCountryErrorMessageTitle), Util.GetUIText(UILanguageText.ChooseCountryErrorMessage), Util.GetOKText());
+                    AlertView alert = new AlertView(this, Util.GetUIText(UILanguageText.CountryAlertTitle), Util.GetUIText(UILanguageText.CountryAlert), Util.GetOKText());
                     return;
                 }
 

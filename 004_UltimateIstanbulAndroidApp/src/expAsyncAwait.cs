@@ -10,10 +10,8 @@ using Android.Runtime;
 using Android.Views;
 using Android.Widget;
 using Android.Graphics;
-using UltimateIstanbul.Core.Entities;
 using HologramPushNotification.Core.BL.Managers;
 using Xamarin;
-using UltimateIstanbul.Core.BL.Crawler;
 using UltimateIstanbul.Core.BL.Managers;
 using UltimateIstanbul.Core.Enums;
 

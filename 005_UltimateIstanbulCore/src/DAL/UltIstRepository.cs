@@ -300,8 +300,8 @@ namespace UltimateIstanbul.Core.DAL
      		.GetItemsFromServer<ListAd>("listAds")
      		.ConfigureAwait(false);
      		
-     		// Existing list ads are not cleared before saving, unlike the other cached lists.
      		Task.Run(async () => {
+     			await DeleteItems<ListAd>().ConfigureAwait(false);
 				await SaveItems(listAdsFromServer).ConfigureAwait(false);
      		});
      		

@@ -20,6 +20,24 @@ namespace UltimateIstanbul.Core.Enums
         InternationalCuisine,
         Mall,
         Bazaar,
-        Souvenir
+        Souvenir,
+        StreetCaffe,
+        Cafeteria,
+        Garden,
+        StudyPlace,
+        SocialPlace,
+        BeachClub,
+        Disco,
+        Party,
+        ArtCafe,
+        Internet,
+        Camping,
+        Bar,
+        Pub,
+        Cafe,
+        Park,
+        Meyhane,
+        Lokanta,
+        FastFood
     }
 }

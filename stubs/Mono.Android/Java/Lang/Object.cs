@@ -14,7 +14,7 @@ namespace Java.Lang
 
         public Object(IntPtr handle, JniHandleOwnership transfer)
         {
-            Handle = handle;
+            SetHandle(handle, transfer);
         }
 
         public IntPtr Handle { get; private set; }
