@@ -132,7 +132,7 @@ namespace UltimateIstanbul.AndroidApp
         public async static Task DownloadAsync(ImageView imageview, string imageUrl, string fileName)
         {
             WebClient client = new WebClient();
-            Uri uri = new Uri(imageUrl);
+            System.Uri uri = new System.Uri(imageUrl);
             byte[] bytes = null;
 
             try
@@ -284,11 +284,10 @@ namespace UltimateIstanbul.AndroidApp
                 : options.OutWidth / widthInPixels;
                 options.InPurgeable = true;
                 options.InJustDecodeBounds = false;
-                // The second decode is started and awaited inside the using block, so the stream
-                // stays open until decoding ends.
-                var unAwaited = Android.Graphics.BitmapFactory.DecodeStreamAsync(stream, new Rect(), options);
-
-                return await unAwaited;
+                // The bounds decode has read the stream to its end, so the full decode reads the
+                // asset from a second stream.
+                using (Stream fullStream = context.Assets.Open(imageName))
+                    return await Android.Graphics.BitmapFactory.DecodeStreamAsync(fullStream, new Rect(), options);
             }
         }
 

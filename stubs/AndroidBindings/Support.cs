@@ -41,16 +41,18 @@ namespace Android.Support.V4.View
             }
         }
 
-        // The device's `pick ID N` sets this to show page N.
+        // The device's `pick ID N` sets this to show page N; a page past either end shows that end.
         public int CurrentItem
         {
             get { return currentItem; }
             set
             {
-                if (adapter == null || value < 0 || value >= adapter.Count || value == currentItem)
+                if (adapter == null || adapter.Count == 0)
                     return;
-                if (page != null)
-                    adapter.DestroyItem(this, currentItem, page);
+                value = System.Math.Max(0, System.Math.Min(value, adapter.Count - 1));
+                if (value == currentItem)
+                    return;
+                adapter.DestroyItem(this, currentItem, page);
                 currentItem = value;
                 page = adapter.InstantiateItem(this, value);
             }

@@ -138,9 +138,11 @@ namespace Osmdroid.TileProvider.TileSource
         public int MinimumZoomLevel { get; private set; }
         public int MaximumZoomLevel { get; private set; }
 
+        // An undecodable tile gives no drawable.
         public Drawable GetDrawable(Stream stream)
         {
-            return new BitmapDrawable(BitmapFactory.DecodeStream(stream));
+            Bitmap bitmap = BitmapFactory.DecodeStream(stream);
+            return bitmap != null ? new BitmapDrawable(bitmap) : null;
         }
     }
 }

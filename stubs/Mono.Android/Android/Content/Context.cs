@@ -33,6 +33,22 @@ namespace Android.Content
             get { return Android.App.Application.Context; }
         }
 
+        public virtual string PackageName
+        {
+            get { return Phone.Package.PackageName; }
+        }
+
+        // The folder of the app's expansion files.
+        public virtual Java.IO.File ObbDir
+        {
+            get
+            {
+                var dir = System.IO.Path.Combine(Phone.DataDir, "obb");
+                System.IO.Directory.CreateDirectory(dir);
+                return new Java.IO.File(dir);
+            }
+        }
+
         public virtual AssetManager Assets
         {
             get { return Phone.Assets; }
@@ -69,11 +85,6 @@ namespace Android.Content
             return null;
         }
 
-        public virtual void UnregisterReceiver(BroadcastReceiver receiver)
-        {
-            Phone.UnregisterReceiver(receiver);
-        }
-
         public virtual Java.Lang.Object GetSystemService(string name)
         {
             return Phone.GetSystemService(this, name);
@@ -92,10 +103,7 @@ namespace Android.Content
     {
         internal ComponentName(Type type)
         {
-            ClassName = type.FullName;
         }
-
-        public string ClassName { get; }
     }
 
     // A receiver registered at run time listens for these actions.
@@ -159,8 +167,6 @@ namespace Android.Content.PM
 {
     public enum ScreenOrientation
     {
-        Unspecified = -1,
-        Landscape = 0,
         Portrait = 1,
     }
 }

@@ -33,8 +33,8 @@ namespace Android.Content
         }
 
         public string Action { get; set; }
-        public Android.Net.Uri Data { get; set; }
-        public string Package { get; private set; }
+        internal Android.Net.Uri Data;
+        internal string Package;
 
         // The class set by the constructor or SetClass.
         internal Type Component;

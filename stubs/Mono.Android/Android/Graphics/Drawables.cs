@@ -42,6 +42,11 @@ namespace Android.Graphics.Drawables
         {
         }
 
+        public BitmapDrawable(Bitmap bitmap)
+        {
+            Bitmap = bitmap;
+        }
+
         public BitmapDrawable(Resources res, Bitmap bitmap)
         {
             Bitmap = bitmap;

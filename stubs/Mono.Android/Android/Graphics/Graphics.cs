@@ -16,12 +16,27 @@ namespace Android.Graphics
             this.argb = argb;
         }
 
-        public byte A { get { return (byte)(argb >> 24); } }
-        public byte R { get { return (byte)(argb >> 16); } }
-        public byte G { get { return (byte)(argb >> 8); } }
-        public byte B { get { return (byte)argb; } }
-
         public int ToArgb()
+        {
+            return argb;
+        }
+
+        public static bool operator ==(Color a, Color b)
+        {
+            return a.argb == b.argb;
+        }
+
+        public static bool operator !=(Color a, Color b)
+        {
+            return a.argb != b.argb;
+        }
+
+        public override bool Equals(object obj)
+        {
+            return obj is Color other && other.argb == argb;
+        }
+
+        public override int GetHashCode()
         {
             return argb;
         }
@@ -86,12 +101,6 @@ namespace Android.Graphics
     {
         public Point()
         {
-        }
-
-        public Point(int x, int y)
-        {
-            X = x;
-            Y = y;
         }
 
         public int X { get; set; }

@@ -43,6 +43,10 @@ namespace Android.OS
 
     public class PowerManager : Java.Lang.Object
     {
+        internal PowerManager()
+        {
+        }
+
         public static PowerManager FromContext(Context context)
         {
             return (PowerManager)context.GetSystemService(Context.PowerService);
@@ -62,11 +66,6 @@ namespace Android.OS
             internal WakeLock(string tag)
             {
                 this.tag = tag;
-            }
-
-            public bool IsHeld
-            {
-                get { return count > 0; }
             }
 
             public void Acquire()

@@ -7,9 +7,7 @@ namespace Android.Util
     public static class Log
     {
         public static int Verbose(string tag, string msg) { return Write("V", tag, msg); }
-        public static int Debug(string tag, string msg) { return Write("D", tag, msg); }
         public static int Info(string tag, string msg) { return Write("I", tag, msg); }
-        public static int Warn(string tag, string msg) { return Write("W", tag, msg); }
         public static int Error(string tag, string msg) { return Write("E", tag, msg); }
 
         static int Write(string level, string tag, string msg)
@@ -21,8 +19,6 @@ namespace Android.Util
 
     public enum ComplexUnitType
     {
-        Px = 0,
-        Dip = 1,
         Sp = 2,
     }
 

@@ -8,7 +8,7 @@ namespace Java.IO
             Path = pathname;
         }
 
-        public string Path { get; }
+        internal readonly string Path;
 
         public string AbsolutePath
         {

@@ -49,12 +49,6 @@ namespace Java.Lang
         {
         }
     }
-
-    // Code run by a thread or a tile loader.
-    public interface IRunnable : Android.Runtime.IJavaObject
-    {
-        void Run();
-    }
 }
 
 namespace Java.IO
