@@ -496,7 +496,7 @@ namespace UltimateIstanbul.AndroidApp
 						string filePath = string.Format("AdImages/{0}", raCurrent.sAdImage);
 						Bitmap b = StaticHelper.DecodeSampledBitmapFromAssets(this, filePath);
 						rotatingAdImage.SetImageBitmap(b);
-						if (b != null) b.Dispose();
+						b.Dispose();
 					}
 					else
 					{

@@ -1,7 +1,7 @@
 // Stand-in for PullToRefresharp (pull-to-refresh list views) in the project's modified form: the
-// wrapper view around the list has an isEnglishProp for the language of its header. A pull raises
-// the list's RefreshActivated event, and the list shows it is refreshing until the app calls
-// OnRefreshCompleted. The header is not drawn.
+// wrapper view around the list has an isEnglishProp for the language of its header. A pull (the
+// device's `pull ID`) raises the list's RefreshActivated event; the list refreshes until the app
+// calls OnRefreshCompleted, and a pull meanwhile does nothing. The header is not drawn.
 using System;
 using Android.Content;
 using Android.Util;
@@ -36,20 +36,20 @@ namespace PullToRefresharp.Android.Widget
 
         public event EventHandler RefreshActivated;
 
-        public bool IsRefreshing { get; private set; }
+        bool refreshing;
 
         // The user's pull on the list: the device calls this.
         public void Pull()
         {
-            if (IsRefreshing)
+            if (refreshing)
                 return;
-            IsRefreshing = true;
+            refreshing = true;
             RefreshActivated?.Invoke(this, EventArgs.Empty);
         }
 
         public void OnRefreshCompleted()
         {
-            IsRefreshing = false;
+            refreshing = false;
         }
     }
 }
