@@ -33,6 +33,7 @@ namespace UltimateIstanbul.AndroidApp
     {
         Android.Views.View mView;
         bool mIsVisible;
+        object mItem;
         public MapView mMapView;
 
         public InfoWindow(int layoutResId, MapView mapView, string title, int iPlaceID)
@@ -84,6 +85,7 @@ namespace UltimateIstanbul.AndroidApp
 
             mMapView.AddView(mView, lp);
             mIsVisible = true;
+            mItem = obje;
 
         }
 
@@ -93,11 +95,13 @@ namespace UltimateIstanbul.AndroidApp
         {
 
             // mIsVisible tracks whether mView is currently attached, so close can be called more
-            // than once.
+            // than once. The item's flag goes with it, so its next tap opens the popup again.
             if (mIsVisible)
             {
                 mIsVisible = false;
                 ((ViewGroup)mView.Parent).RemoveView(mView);
+                if (mItem is ExtendedOverlayItem)
+                    ((ExtendedOverlayItem)mItem).isShown = false;
             }
 
         }

@@ -1766,6 +1766,12 @@ namespace UltimateIstanbul.AndroidApp {
 			public const int view_wrapper = 2131493201;
 			public const int wikiList = 2131493202;
 			public const int wiki_emptyText = 2131493203;
+			public const int mapFilterAttractions = 2131493248;
+			public const int mapFilterShopping = 2131493249;
+			public const int mapFilterFoodDrink = 2131493250;
+			public const int mapFilterNightlife = 2131493251;
+			public const int mapFilterStations = 2131493252;
+			public const int mapFilterHotels = 2131493253;
 			
 			static Id() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();
@@ -1992,6 +1998,7 @@ namespace UltimateIstanbul.AndroidApp {
 			public const int place_to_eat_row = 2130903126;
 			public const int simple_spinner_dropdown_item = 2130903127;
 			public const int spinner_item = 2130903128;
+			public const int MapFilterLayout = 2130903152;
 			
 			static Layout() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();

@@ -24,6 +24,8 @@ namespace Osmdroid.Api
     public interface IMapController
     {
         void AnimateTo(IGeoPoint geoPoint);
+        void SetCenter(IGeoPoint point);
+        int SetZoom(int zoomLevel);
     }
 }
 

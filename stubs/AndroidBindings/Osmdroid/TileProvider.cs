@@ -1,6 +1,7 @@
 // Stand-in for osmdroid's tile provider, tile modules and tile sources (Osmdroid.TileProvider,
-// .Modules, .TileSource): a provider array asks its module providers, in order, for a tile of a
-// zoom they cover, through each module's tile loader. Tiles load when asked, on the caller's thread.
+// .Modules, .TileSource, .Util): a provider array asks its module providers, in order, for a tile
+// of a zoom they cover, through each module's tile loader. Tiles load when asked, on the caller's
+// thread.
 using System.Collections.Generic;
 using System.IO;
 using Android.Graphics;
@@ -48,7 +49,12 @@ namespace Osmdroid.TileProvider
         public MapTile MapTile { get; private set; }
     }
 
-    public class MapTileProviderArray : Java.Lang.Object
+    public abstract class MapTileProviderBase : Java.Lang.Object
+    {
+        public abstract Drawable GetMapTile(MapTile tile);
+    }
+
+    public class MapTileProviderArray : MapTileProviderBase
     {
         public MapTileProviderArray(ITileSource tileSource, IRegisterReceiver registerReceiver)
         {
@@ -61,7 +67,7 @@ namespace Osmdroid.TileProvider
         protected IList<MapTileModuleProviderBase> MTileProviderList { get; private set; }
 
         // The first module provider that covers the tile's zoom and loads it gives the tile.
-        public Drawable GetMapTile(MapTile tile)
+        public override Drawable GetMapTile(MapTile tile)
         {
             foreach (MapTileModuleProviderBase provider in MTileProviderList)
             {
@@ -72,6 +78,17 @@ namespace Osmdroid.TileProvider
                     return drawable;
             }
             return null;
+        }
+    }
+}
+
+namespace Osmdroid.TileProvider.Util
+{
+    // Registers the tile providers' receivers with the app's context; no provider here has one.
+    public class SimpleRegisterReceiver : Java.Lang.Object, IRegisterReceiver
+    {
+        public SimpleRegisterReceiver(Android.Content.Context context)
+        {
         }
     }
 }

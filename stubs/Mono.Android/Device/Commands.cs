@@ -184,13 +184,16 @@ namespace Device
                 list.PerformItemClick(row, n);
                 return null;
             }
+            var pickRow = view.GetType().GetMethod("PickRow", new[] { typeof(int) });
+            if (pickRow != null)
+                return (bool)pickRow.Invoke(view, new object[] { n }) ? null : words[1] + " has no row " + n;
             var pager = view.GetType().GetProperty("CurrentItem");
             if (pager != null && pager.PropertyType == typeof(int) && pager.CanWrite)
             {
                 pager.SetValue(view, n);
                 return null;
             }
-            return words[1] + " is not a list, spinner or pager";
+            return words[1] + " is not a list, spinner, pager or map";
         }
 
         // The index-th visible view with that id name: in the open dialog if there is one,

@@ -1,7 +1,7 @@
 // Part of the device that stands in for the phone: the screen as text. It shows the top activity,
 // its action bar (title, tabs), its options menu, each visible view that has an id or shows
 // something (text, check state, image), the rows of lists and spinners as their adapters rendered
-// them, and an open dialog on top.
+// them, the rows a view of a binding gives for itself (a map's markers), and an open dialog on top.
 using System.Collections.Generic;
 using System.Linq;
 using System.Text;
@@ -62,6 +62,10 @@ namespace Device
                 sb.Append(' ', depth * 2).Append(line).Append('\n');
                 depth++;
             }
+            var rows = view.GetType().GetMethod("Rows", System.Type.EmptyTypes);
+            if (rows != null && typeof(IEnumerable<string>).IsAssignableFrom(rows.ReturnType))
+                foreach (var row in (IEnumerable<string>)rows.Invoke(view, null))
+                    sb.Append(' ', depth * 2).Append(row).Append('\n');
             if (view is AdapterView list)
             {
                 for (int i = 0; i < list.Children.Count && !(view is AbsSpinner); i++)

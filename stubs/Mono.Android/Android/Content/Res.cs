@@ -42,6 +42,11 @@ namespace Android.Content.Res
         {
         }
 
+        public Android.Graphics.Drawables.Drawable GetDrawable(int id)
+        {
+            return Device.Drawables.Load(id);
+        }
+
         public string GetString(int id)
         {
             var package = Device.Phone.Current.Package;

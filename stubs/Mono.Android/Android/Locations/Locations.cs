@@ -14,6 +14,16 @@ namespace Android.Locations
         public string Provider { get; }
         public double Latitude { get; set; }
         public double Longitude { get; set; }
+
+        // Metres along the earth taken as a sphere of its mean radius (Android measures on the
+        // WGS84 ellipsoid; the two differ by less than 0.5%).
+        public float DistanceTo(Location dest)
+        {
+            double lat1 = Latitude * System.Math.PI / 180, lat2 = dest.Latitude * System.Math.PI / 180;
+            double dLat = lat2 - lat1, dLon = (dest.Longitude - Longitude) * System.Math.PI / 180;
+            double a = System.Math.Pow(System.Math.Sin(dLat / 2), 2) + System.Math.Cos(lat1) * System.Math.Cos(lat2) * System.Math.Pow(System.Math.Sin(dLon / 2), 2);
+            return (float)(2 * 6371008.8 * System.Math.Asin(System.Math.Sqrt(a)));
+        }
     }
 
     public interface ILocationListener : Android.Runtime.IJavaObject

@@ -213,7 +213,7 @@ namespace Android.Views
                 view.Parent = null;
         }
 
-        internal void RemoveAllViews()
+        public void RemoveAllViews()
         {
             foreach (var child in Children)
                 child.Parent = null;

@@ -36,7 +36,7 @@ namespace Android.Widget
             set { text = value ?? ""; }
         }
 
-        internal string Hint;
+        public string Hint { get; set; }
         internal Color TextColor;
         internal float TextSizeSp;
 
