@@ -97,8 +97,8 @@ namespace UltimateIstanbul.AndroidApp
                 if(adapter.GetItem(e.Position).ToString() == "English")
                 {
                     // Choosing the language already in use sets None, so Next does not save it
-                    // again.
-                    if (UltIstManager.SelectedLanguage != Core.Enums.Languages.English)
+                    // again; with no user stored yet, English is saved as a choice.
+                    if (UltIstManager.SelectedLanguage != Core.Enums.Languages.English || UltIstManager.CurrentUser == null)
                         newSelectedLanguage = Core.Enums.Languages.English;
                     else
                         newSelectedLanguage = Core.Enums.Languages.None;
