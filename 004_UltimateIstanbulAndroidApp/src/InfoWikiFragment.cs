@@ -139,9 +139,10 @@ namespace UltimateIstanbul.AndroidApp
             if (adapter == null || places == null)
                 return;
 
-            // An empty or null query shows the full sorted list again.
+            // An empty or null query shows the full sorted list again, without the empty-result text.
             if (text == "" || text == string.Empty || text == null)
             {
+                view.FindViewById<TextView>(Resource.Id.wiki_emptyText).Visibility = ViewStates.Gone;
                 adapter.ChangeData(places);
                 return;
             }

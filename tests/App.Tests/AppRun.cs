@@ -44,6 +44,7 @@ namespace App.Tests
         public static AppRun SignedUp(string location = null)
         {
             var run = Install(location: location);
+            run.Do("pick LanguageSpinner 0"); // the app's statics keep the last run's language
             run.Do("tap btnNext");
             run.Do("type loginPageEmailText user@example.org");
             run.Do("pick loginPageCountrySpinner 1");

@@ -49,8 +49,9 @@ namespace Libraries.Tests
 
             // a second load replaces the rows instead of failing on their Ids
             await UltIstManager.GetPlacesFromServer();
+            var stored = (await UltIstManager.GetItems<PlaceNew>()).Count;
             lock (servers.Store)
-                Assert.Equal(servers.Store.PlaceNew.Count, UltIstManager.GetItems<PlaceNew>().Result.Count);
+                Assert.Equal(servers.Store.PlaceNew.Count, stored);
         }
 
         [Fact]

@@ -1,6 +1,6 @@
 // Stand-in for Mono.Android's Android.App services, pending intents and notifications. An intent
 // service handles its intents one at a time on its own worker thread and stops when none are left;
-// a notification is printed when posted.
+// a notification is printed when posted, with the intent a tap on it opens.
 using System;
 using System.Collections.Generic;
 using System.Threading;
@@ -175,7 +175,7 @@ namespace Android.App
 
         public void Notify(int id, Notification notification)
         {
-            Device.Phone.Event("notification " + id, notification.Title + ": " + notification.Text);
+            Device.Phone.Event("notification " + id, notification.Title + ": " + notification.Text + (notification.ContentIntent != null ? ", opens " + notification.ContentIntent.Intent : ""));
         }
     }
 }
