@@ -152,12 +152,6 @@ namespace Device
             get { return crash; }
         }
 
-        // The activity on top of the back stack (null when none is left).
-        public Activity TopActivity
-        {
-            get { return crash != null || stopped ? null : Ui.Invoke(() => Top?.Activity); }
-        }
-
         internal ActivityRecord Top
         {
             get { return Stack.LastOrDefault(r => !r.Finishing); }

@@ -50,11 +50,6 @@ namespace Android.Locations
         {
         }
 
-        public bool IsProviderEnabled(string provider)
-        {
-            return Device.Phone.Current.Location != null;
-        }
-
         public Location GetLastKnownLocation(string provider)
         {
             var fix = Device.Phone.Current.Location;
