@@ -32,7 +32,6 @@ namespace UltimateIstanbul.AndroidApp
         ThreeDay,
         GoldenHorn,
         Besiktas,
-        Taksim,
-        MoonlightTour
+        Taksim
     }
 }

@@ -20,7 +20,7 @@ namespace UltimateIstanbul.AndroidApp
             Dictionary<string, List<PlaceNew>> al = new Dictionary<string, List<PlaceNew>>();
 
             #region MoonlightTour
-            if (tourType == TourOptions.MoonlightTour)
+            if (tourType == TourOptions.OneDay)
             {
                 // Each branch clears the dictionary before adding, so at most one tour's groups
                 // are returned even if several conditions were to match.
@@ -28,7 +28,7 @@ namespace UltimateIstanbul.AndroidApp
                 
                 // Dictionary.Add throws ArgumentException on a duplicate key, so each heading text
                 // within one tour must differ in the current language, or the whole call fails.
-                al.Add(Util.GetUIText(UILanguageText.Taksim), new List<PlaceNew> { 
+                al.Add(Util.GetUIText(UILanguageText.Tour_oneDayMorning), new List<PlaceNew> { 
                                                      await UltIstManager.GetItem<PlaceNew>(26),
                                                      await UltIstManager.GetItem<PlaceNew>(21),
                                                      await UltIstManager.GetItem<PlaceNew>(27),
@@ -36,7 +36,7 @@ namespace UltimateIstanbul.AndroidApp
                                                      await UltIstManager.GetItem<PlaceNew>(11)
                 });
 
-                al.Add(Util.GetUIText(UILanguageText.Karakoy), new List<PlaceNew> { 
+                al.Add(Util.GetUIText(UILanguageText.Tour_oneDayAfternoon), new List<PlaceNew> { 
                                                      await UltIstManager.GetItem<PlaceNew>(6),
                                                      await UltIstManager.GetItem<PlaceNew>(47),
                                                      await UltIstManager.GetItem<PlaceNew>(56),                                                                   

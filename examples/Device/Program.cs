@@ -1,5 +1,5 @@
 // The device console: starts the app at its MainLauncher activity on the stand-in phone, prints
-// the screen, then runs the commands read from standard input, one a line (see shared DESIGN.md).
+// the screen, then runs the commands read from standard input, one a line (see the README).
 // Settings: DEVICE_DATA_DIR / --data DIR, DEVICE_NET / --net on|off,
 // DEVICE_LOCATION / --location LAT,LON, DEVICE_SETTLE_MS / --settle MS.
 namespace DeviceConsole

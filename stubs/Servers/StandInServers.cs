@@ -86,7 +86,7 @@ namespace StandIn.Servers
             return new Running(api, push, store);
         }
 
-        public sealed class Running : IAsyncDisposable, IDisposable
+        public sealed class Running : IAsyncDisposable
         {
             readonly WebApplication api, push;
 
@@ -120,8 +120,6 @@ namespace StandIn.Servers
                 await api.DisposeAsync();
                 await push.DisposeAsync();
             }
-
-            public void Dispose() => DisposeAsync().AsTask().GetAwaiter().GetResult();
         }
 
         static WebApplication Build(string url)
@@ -195,6 +193,8 @@ namespace StandIn.Servers
             {
                 lock (s)
                 {
+                    // A new user signs up now; a known one keeps the date stored for it.
+                    user.SignUpDate = user.Id == 0 ? DateTime.UtcNow : s.User.Find(u => u.Id == user.Id)?.SignUpDate ?? user.SignUpDate;
                     Upsert(s.User, user);
                     return user;
                 }

@@ -45,8 +45,7 @@ namespace App.Tests
                 Assert.Contains(English(UILanguageText.ExchangeDataPrefix) + " " + rates.Single(c => c.CurrencyCode.StartsWith("DATE")).CurrencyCode.Split(';')[1], help);
 
                 app.Do("tab 4");
-                // The one-day tour (row 0) names no places in the code.
-                foreach (var tour in new[] { 1, 3, 4, 2 })
+                foreach (var tour in new[] { 0, 1, 3, 4, 2 })
                 {
                     var detail = app.Do("pick wikiList " + tour);
                     Assert.Contains("ItenaryDayInfo TextView", detail);

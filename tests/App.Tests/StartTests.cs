@@ -1,3 +1,4 @@
+using System;
 using System.Linq;
 using Xunit;
 
@@ -30,6 +31,8 @@ namespace App.Tests
                     var stored = AppRun.Servers.Store.User.Single(u => u.Mail == "yeni@example.org");
                     Assert.NotEqual(0, stored.Id);
                     Assert.Equal(3, stored.CountryID);
+                    Assert.Equal(DateTime.UtcNow.Date, stored.SignUpDate.Date);
+                    Assert.Contains("Sign-Up Date=" + stored.SignUpDate.ToString("d") + " ", app.Output.ToString());
                 }
 
                 app.Start();

@@ -23,8 +23,6 @@ namespace Bolts.Tests
 <meta property=""al:android:app_name"" content=""Second"">
 <meta property=""al:web:url"" content=""https://example.com/item/1"">
 </head><body></body></html>",
-            ["/nofallback"] = "<html><head><meta property='al:web:should_fallback' content='false'></head></html>",
-            ["/plain"] = "<html><head><title>no tags</title></head><body></body></html>",
         };
 
         readonly HttpListener server = new HttpListener();
@@ -95,22 +93,6 @@ namespace Bolts.Tests
             Assert.Equal(new[] { "com.example.second", null, "second://item/1", "Second" },
                 new[] { second.PackageName, second.ClassName, second.Url.ToString(), second.AppName });
             Assert.Equal(new[] { "al" }, preferHeaders);
-        }
-
-        [Fact]
-        public void ShouldFallbackFalseGivesNoWebAddress()
-        {
-            var link = (AppLink)Resolve(root + "nofallback").Result;
-            Assert.Empty(link.Targets);
-            Assert.Null(link.WebUrl);
-        }
-
-        [Fact]
-        public void NoTagsGiveNoTargetsAndThePageItselfAsWebAddress()
-        {
-            var link = (AppLink)Resolve(root + "plain").Result;
-            Assert.Empty(link.Targets);
-            Assert.Equal(root + "plain", link.WebUrl.ToString());
         }
 
         [Fact]

@@ -243,8 +243,6 @@ namespace UltimateIstanbul.Core.Enums
         RateUpdate,
         ExchangeDataPrefix,
         NoExchangeData,
-        Taksim,
-        Karakoy,
 
         Lbl_PlaceInnerType_StreetCafe,
         Lbl_PlaceInnerType_Cafeteria,
