@@ -68,10 +68,9 @@ namespace HologramREST
                     uriBuilder.Append("?");
                     for (var i = 0; i < parameters.Count; i++)
                     {
-                        // Keys and values are not URL-encoded; a value containing "&", "=" or a
-                        // space changes the query. Values use their ToString form, so a null value
-                        // gives "key=".
-                        uriBuilder.AppendFormat("{0}={1}", parameters[i].Key, parameters[i].Value);
+                        // Keys and values are URL-encoded, so "&", "=" or a space stay inside
+                        // their value. Values use their ToString form, so a null value gives "key=".
+                        uriBuilder.AppendFormat("{0}={1}", Uri.EscapeDataString(parameters[i].Key), Uri.EscapeDataString(Convert.ToString(parameters[i].Value)));
                         // A separator is added after every pair but the last, e.g. three pairs
                         // give "a=1&b=2&c=3".
                         if(i != parameters.Count - 1)

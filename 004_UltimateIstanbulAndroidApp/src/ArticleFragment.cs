@@ -138,16 +138,15 @@ namespace UltimateIstanbul.AndroidApp {
                 adapter.ChangeData(this.articles);
             } else {
                 this.articles = await UltIstManager.GetArticlesFromServer();
-                // The empty check runs on the server result before the language filter, so an
-                // empty message is shown only when the server returns nothing at all, not when no
-                // article matches the language.
+                // The empty check runs after the language filter, so the empty message is shown
+                // when no article is in the selected language.
+                this.articles = this.articles.FindAll(a => a.Language == UltIstManager.SelectedLanguage);
                 if(this.articles.Count <= 0) {
                     this.noEntryText.Text = Util.GetUIText(UILanguageText.NO_ITEMS);
                 }
                 else {
                     this.noEntryText.Text = "";
                 }
-                this.articles = this.articles.FindAll(a => a.Language == UltIstManager.SelectedLanguage);
                 var adapter = ((ArticleAdapter)this.articleListView.Adapter);
                 adapter.ChangeData(this.articles);
             }

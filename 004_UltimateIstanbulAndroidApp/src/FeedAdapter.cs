@@ -168,14 +168,17 @@ namespace UltimateIstanbul.AndroidApp
         }
 
         /// <summary>
-        /// Async void: the row is not awaited, so the bitmap is set whenever decoding finishes,
-        /// even if the row has been recycled by then. Images are decoded to about 144x144.
+        /// Async void: the row is not awaited, so the bitmap is set when decoding finishes, and
+        /// only if the view was not given another image meanwhile. Images are decoded to about
+        /// 144x144.
         /// </summary>
         private async void GetImage(String imageName, ImageView imageview)
         {
+            imageview.Tag = imageName;
             Android.Graphics.Bitmap bitmap = await StaticHelper.DecodeSampledBitmapFromAssetsAsync(context, imageName, 144, 144);
 
-            imageview.SetImageBitmap(bitmap);
+            if ((String)imageview.Tag == imageName)
+                imageview.SetImageBitmap(bitmap);
 
 
             // The bitmap is disposed on a background task after it has been handed to the view.

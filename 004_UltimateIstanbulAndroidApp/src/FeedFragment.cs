@@ -189,10 +189,9 @@ namespace UltimateIstanbul.AndroidApp
 
                     if (filterOptionsList != null && filterOptionsList.Count > 0)
                     {
-                        // The country subset is computed only once and then reused. It is replaced
-                        // only when `RefreshFeeds` reloads with the filter on.
-                        if (searchedPlaces == null)
-                            searchedPlaces = feeds.FindAll(a => a.CountryID == UltIstManager.CurrentUser.CountryID);
+                        // The country subset is taken from the current `feeds`, so a reload made
+                        // with the filter off is reflected too.
+                        searchedPlaces = feeds.FindAll(a => a.CountryID == UltIstManager.CurrentUser.CountryID);
 
                         bFiltered = true;
                         adapter.ChangeData(searchedPlaces);
@@ -212,6 +211,9 @@ namespace UltimateIstanbul.AndroidApp
                     {
                         bFiltered = false;
                         adapter.ChangeData(feeds);
+                        // The filter's own message does not apply to the full list.
+                        if (feeds.Count > 0)
+                            noEntryText.Visibility = ViewStates.Gone;
                     }
                 });
 

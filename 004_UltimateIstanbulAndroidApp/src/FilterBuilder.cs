@@ -75,7 +75,7 @@ namespace UltimateIstanbul.AndroidApp
             btnClear.Click += (object sender, EventArgs e) => {
                 radioDistance.Checked = true;
                 // GetChildAt indexes only the rows currently laid out, which can return null, so
-                // null children are skipped.
+                // null children are skipped; the rows not laid out are cleared in the selection.
                 for (int i = 0; i < checkList.Count; i++)
                 {
                     View child = checkList.GetChildAt(i);
@@ -84,6 +84,7 @@ namespace UltimateIstanbul.AndroidApp
                     CheckBox childCheckbox = child.FindViewById<CheckBox>(Resource.Id.filter_checkbox);
                     childCheckbox.Checked = false;
                 }
+                ((FilterCheckAdapter)checkList.Adapter)?.selectedPlaceTypes.Clear();
             };
 
             //GET ALL ACTIVE FILTERS AND SEND BACK FOR FILTERING

@@ -46,9 +46,9 @@ namespace UltimateIstanbul.AndroidApp
             if (view != null)
                 holder = view.Tag as FilterHolder;
 
-            // Inflation, the initial check state, colours and the CheckedChange handler happen
-            // only when a new holder is made; a recycled view keeps those and only gets its icon
-            // and text refreshed below.
+            // Inflation and the CheckedChange handler happen only when a new holder is made; a
+            // recycled view gets the position, check state, colours, icon and text of its new
+            // item below.
             if (holder == null)
             {
                 holder = new FilterHolder();
@@ -71,18 +71,18 @@ namespace UltimateIstanbul.AndroidApp
                 // tracked.
                 if (items[position].colorSelected != items[position].colorUnselected || items[position].colorTextSelected != items[position].colorTextUnselected)
                 {
-                    // position is captured by the lambda, so the handler always refers to the item
-                    // the view was first built for.
+                    // The handler reads the holder's position, so it refers to the item the view
+                    // currently shows.
                     holder.filterCheckBox.CheckedChange += (object sender, CompoundButton.CheckedChangeEventArgs e) =>
                     {
-                        setColorsByCheckStatus(holder.filterText,holder.filterCheckBox,e.IsChecked,items[position],holder.filterIcon);
-                        checkedChange(e.IsChecked,items[position].filterValue);
+                        setColorsByCheckStatus(holder.filterText,holder.filterCheckBox,e.IsChecked,items[holder.position],holder.filterIcon);
+                        checkedChange(e.IsChecked,items[holder.position].filterValue);
                     };
                 }
                 else 
                 {
                     holder.filterCheckBox.CheckedChange += (object sender, CompoundButton.CheckedChangeEventArgs e) => 
-                        checkedChange(e.IsChecked,items[position].filterValue);
+                        checkedChange(e.IsChecked,items[holder.position].filterValue);
                 }
 
                 view.Tag = holder;
@@ -90,9 +90,10 @@ namespace UltimateIstanbul.AndroidApp
 
            
             FilterItem item = items[position];
-            // This always sets the checked icon, after setColorsByCheckStatus has already picked
-            // one.
-            holder.filterIcon.SetImageResource(item.iconID);
+            holder.position = position;
+            holder.filterCheckBox.Checked = selectedPlaceTypes.Contains(item.filterValue);
+            // Picks the icon and colours for the row's own item and check state.
+            setColorsByCheckStatus(holder.filterText,holder.filterCheckBox,holder.filterCheckBox.Checked,item,holder.filterIcon);
             holder.filterText.Text = item.iconName;
        
             return view;
@@ -100,9 +101,8 @@ namespace UltimateIstanbul.AndroidApp
 
         private void checkedChange(bool isChecked,PlaceInnerTypes filterValue)
         {
-            // Add does not check for duplicates; a value is added once for each time its box
-            // becomes checked.
-            if (isChecked)
+            // A value is added once, however often a recycled box is checked again for it.
+            if (isChecked && !selectedPlaceTypes.Contains(filterValue))
                 selectedPlaceTypes.Add(filterValue);
             else
                 selectedPlaceTypes.Remove(filterValue);
@@ -158,6 +158,7 @@ namespace UltimateIstanbul.AndroidApp
 
     class FilterHolder : Java.Lang.Object
     {
+        public int position;
         public ImageView filterIcon;
         public TextView filterText;
         public CheckBox filterCheckBox;

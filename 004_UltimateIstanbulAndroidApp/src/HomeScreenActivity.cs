@@ -390,6 +390,10 @@ namespace UltimateIstanbul.AndroidApp
 				editor.Commit();
 			}
 
+			// Applies the entry animation when this screen opens, before the await below returns to
+			// the framework. OnPause sets the transition used when the screen is left.
+			this.OverridePendingTransition(Resource.Animation.enter, Resource.Animation.exit);
+
 			// OnCreate is async void, so the code after this await runs after the rest of the
 			// activity setup has already returned to the framework.
 			if (UltIstManager.CurrentUser != null && UltIstManager.CurrentUser.CountryID != 0)
@@ -407,10 +411,6 @@ namespace UltimateIstanbul.AndroidApp
 
 				Xamarin.Insights.Identify(UltIstManager.CurrentUser.Id.ToString(), insightsUserMetaData);
 			}
-
-			// Applies the entry animation when this screen opens. OnPause sets the transition used
-			// when the screen is left.
-			this.OverridePendingTransition(Resource.Animation.enter, Resource.Animation.exit);
 
 			lRotatingAds = StaticHelper.lRotatingAds;
 		}
@@ -457,8 +457,7 @@ namespace UltimateIstanbul.AndroidApp
 
 		/// <summary>
 		/// With bShow false, or on an odd count, this opens the selected section instead of showing
-		/// an ad. With an empty ad list it only resets the views to the logo and does not open the
-		/// section.
+		/// an ad. With an empty ad list it resets the views to the logo and opens the section.
 		/// </summary>
 		public void ShowRotatingAd(bool bShow)
 		{
@@ -471,6 +470,7 @@ namespace UltimateIstanbul.AndroidApp
 				rotatingAdsLayout.Visibility = ViewStates.Gone;
 				rotatingAdImage.Visibility = ViewStates.Gone;
 				turkTelekomLogo.Visibility = ViewStates.Visible;
+				this.OpenSelectedPage();
 			}
 			else
 			{

@@ -233,27 +233,28 @@ namespace UltimateIstanbul.AndroidApp
 				}
 			}
 			ActionBar.Title = Util.GetUIText (UILanguageText.InfoTBC_title);
-			// Every fragment except the culture one is dropped here, so on its next selection it
-			// is rebuilt with texts in the new language. The culture fragment refills its own data
-			// when the language changes.
-			if(wikiFrag != null)
+			// Every detached fragment except the culture one is removed here, so on its next
+			// selection it is rebuilt with texts in the new language. The shown fragment stays for
+			// its tab to detach; reattached, it builds its view again. The culture fragment
+			// refills its own data when the language changes.
+			if(wikiFrag != null && wikiFrag.IsDetached)
 			{
-				wikiFrag.OnDestroy ();
+				FragmentManager.BeginTransaction ().Remove (wikiFrag).CommitAllowingStateLoss ();
 				wikiFrag = null;
 			}
-			if(itenaryFrag != null)
+			if(itenaryFrag != null && itenaryFrag.IsDetached)
 			{
-				itenaryFrag.OnDestroy ();
+				FragmentManager.BeginTransaction ().Remove (itenaryFrag).CommitAllowingStateLoss ();
 				itenaryFrag = null;
 			}
-			if(souvenirsFrag != null)
+			if(souvenirsFrag != null && souvenirsFrag.IsDetached)
 			{
-				souvenirsFrag.OnDestroy ();
+				FragmentManager.BeginTransaction ().Remove (souvenirsFrag).CommitAllowingStateLoss ();
 				souvenirsFrag = null;
 			}
-			if(helpFrag != null)
+			if(helpFrag != null && helpFrag.IsDetached)
 			{
-				helpFrag.OnDestroy ();
+				FragmentManager.BeginTransaction ().Remove (helpFrag).CommitAllowingStateLoss ();
 				helpFrag = null;
 			}
 			System.GC.Collect ();

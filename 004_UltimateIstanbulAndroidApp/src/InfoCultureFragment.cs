@@ -83,10 +83,9 @@ namespace UltimateIstanbul.AndroidApp
 						ImageName= "culture_gifts.jpg",
 						Description= Util.GetUIText(UILanguageText.Culture_Gifts).Trim(),
 					});
+				// Subscribed with the first view only, to match the one removal in OnDestroy.
+				UltIstManager.LanguageChanged += this.OnLanguageChanged;
 			}
-			// Runs every time the view is created, with no matching removal until OnDestroy, so a
-			// fragment that is detached and reattached subscribes more than once.
-			UltIstManager.LanguageChanged += this.OnLanguageChanged;
 			return view;
 		}
 
@@ -237,11 +236,12 @@ namespace UltimateIstanbul.AndroidApp
 		}
 
 		/// <summary>
-		/// Async void, so the call returns at the first await and the bitmap is set later. If the
-		/// row is recycled first, the picture can land on the wrong group.
+		/// Async void, so the call returns at the first await and the bitmap is set later, unless
+		/// the row was recycled for another group meanwhile.
 		/// </summary>
 		async void GetImage(string imageName, ImageView imageview)
 		{
+			imageview.Tag = imageName;
 			Bitmap bitmap = null;
 			if (!imageCache.TryGetValue (imageName, out bitmap)) {
 				bitmap = await StaticHelper.DecodeSampledBitmapFromAssetsAsync (Android.App.Application.Context, imageName, 640, 400);
@@ -251,7 +251,8 @@ namespace UltimateIstanbul.AndroidApp
 					imageCache.Add (imageName, bitmap);
 				}
 			}
-			imageview.SetImageBitmap (bitmap);
+			if ((string)imageview.Tag == imageName)
+				imageview.SetImageBitmap (bitmap);
 		}
 
 		public override View GetChildView(int groupPosition, int childPosition, bool isLastChild, View convertView, ViewGroup parent)

@@ -65,6 +65,9 @@ namespace UltimateIstanbul.AndroidApp
             base.OnStart();
             adapter = new PlaceListAdapter(Activity);
             wikiListView.Adapter = adapter;
+            // Subscribed on each start before the load, and removed in OnStop, so each tap opens
+            // only one detail screen even when the fragment stops during the load.
+            wikiListView.ItemClick += OnItemClick;
 
             places = await UltIstManager.GetItems<PlaceNew>();
 
@@ -76,10 +79,6 @@ namespace UltimateIstanbul.AndroidApp
                 places.Sort((c1, c2) => c1.Name.CompareTo(c2.Name));
 
             adapter.ChangeData(places);
-            // Subscribed on each start and removed in OnStop, so each tap opens only one detail
-            // screen.
-            wikiListView.ItemClick += OnItemClick;
-
 
             progBar.Visibility = ViewStates.Gone;
         }

@@ -152,8 +152,9 @@ namespace UltimateIstanbul.AndroidApp
             base.OnDestroy();
             ImageView imgBackground = FindViewById<ImageView>(Resource.Id.homeScreenIcon);
             ImageView statusBar = FindViewById<ImageView>(Resource.Id.ivHomeScreenStatusBar);
-            imgBackground.SetImageDrawable(null);
-            statusBar.SetImageDrawable(null);
+            // Both are null when OnCreate finished before setting the content view.
+            imgBackground?.SetImageDrawable(null);
+            statusBar?.SetImageDrawable(null);
             GC.Collect();
         }
 

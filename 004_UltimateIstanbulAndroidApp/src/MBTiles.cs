@@ -77,10 +77,12 @@ namespace UltimateIstanbul.AndroidApp
 
             int tileSizePixels = TileSizePixels;
 
+            // The database opened before is replaced by this one, so it is closed.
+            if (db != null)
+                db.Close();
             db = SQLiteDatabase.OpenDatabase(file.AbsolutePath, null, flags);
 
-            // GetInt returns -1 when there is no row. Over an empty table, MIN gives NULL, which
-            // GetInt most likely reads as 0 rather than -1.
+            // GetInt returns -1 when there is no row or, as MIN gives over an empty table, a NULL.
             int val = GetInt(db, "SELECT MIN(zoom_level) FROM tiles;");
             int minZoom = (val > -1) ? val : MinZoom;
 
@@ -113,7 +115,7 @@ namespace UltimateIstanbul.AndroidApp
 
                 // get the first
                 mCur.MoveToFirst();
-                ret = mCur.GetInt(0);
+                ret = mCur.IsNull(0) ? -1 : mCur.GetInt(0);
 
             }
             mCur.Close();

@@ -133,8 +133,8 @@ namespace UltimateIstanbul.AndroidApp
             var mbTilesFileName = "map.MBTiles";
             var mbTilesFileLocation = System.Environment.GetFolderPath(System.Environment.SpecialFolder.MyDocuments);
             var mbTilesFilePath = System.IO.Path.Combine(mbTilesFileLocation, mbTilesFileName);
-            // The tiles are unpacked only once. A failed unpack leaves no file or a partial file.
-            // If no file exists, the next launch tries again.
+            // The tiles are unpacked only once. A failed unpack removes its partial file, so the
+            // next launch tries again.
             if (!System.IO.File.Exists(mbTilesFilePath))
             {
                 try
@@ -165,6 +165,7 @@ namespace UltimateIstanbul.AndroidApp
                 catch
                 {
                     //on error proceed to rest of the code.
+                    System.IO.File.Delete(mbTilesFilePath);
                 }
 
             }

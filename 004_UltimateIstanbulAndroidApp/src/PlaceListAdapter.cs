@@ -151,9 +151,8 @@ namespace UltimateIstanbul.AndroidApp
                 holder.placeName.Text = (Core.BL.Managers.UltIstManager.SelectedLanguage == Core.Enums.Languages.English) ? place.Name : place.NameTr;
                 holder.placeType.Text = Util.GetCellTypeText(place.PlaceInnerType);
 
-                // A distance of zero or less leaves the text unset, so a recycled row may still
-                // show the previous place's distance. Example: 1500 is shown as "1.5 km" and 850
-                // as "850 m".
+                // A distance of zero or less clears the text, so a recycled row does not show the
+                // previous place's distance. Example: 1500 is shown as "1.5 km" and 850 as "850 m".
                 if (place.Distance > 0)
                 {
                     if (place.Distance < 1000)
@@ -165,6 +164,8 @@ namespace UltimateIstanbul.AndroidApp
                         holder.placeDistance.Text = (place.Distance / 1000).ToString("N1") + " km";
                     }
                 }
+                else
+                    holder.placeDistance.Text = "";
 
                 // Description text is set only for promo and premium rows; normal rows leave it as
                 // it is.

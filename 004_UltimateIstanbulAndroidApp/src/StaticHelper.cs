@@ -131,7 +131,7 @@ namespace UltimateIstanbul.AndroidApp
 
         public async static Task DownloadAsync(ImageView imageview, string imageUrl, string fileName)
         {
-            WebClient client = new WebClient();
+            using WebClient client = new WebClient();
             System.Uri uri = new System.Uri(imageUrl);
             byte[] bytes = null;
 
@@ -156,7 +156,7 @@ namespace UltimateIstanbul.AndroidApp
             var name = String.Format("{0}.png", fileName);
             string localPath = System.IO.Path.Combine(documentsPath, name);
 
-            FileStream fs = new FileStream(localPath, FileMode.OpenOrCreate);
+            FileStream fs = new FileStream(localPath, FileMode.Create);
             await fs.WriteAsync(bytes, 0, bytes.Length);
             Console.WriteLine("localPath:" + localPath);
             // The stream is closed before decoding so the decoder reads the completely written
@@ -175,8 +175,8 @@ namespace UltimateIstanbul.AndroidApp
             Console.WriteLine("options outwidth : {0},options outheight : {1}", options.OutWidth, options.OutHeight);
             // The sample size is the shorter image side divided by the matching view side, with
             // integer division. A 2000x1000 image in a view 250 pixels high gives 1000 / 250 = 4.
-            // BitmapFactory treats a value of 1 or less as no scaling.
-            options.InSampleSize = options.OutWidth > options.OutHeight
+            // BitmapFactory treats a value of 1 or less as no scaling, as for a view not laid out.
+            options.InSampleSize = imageview.Width == 0 || imageview.Height == 0 ? 1 : options.OutWidth > options.OutHeight
                 ? options.OutHeight / imageview.Height : options.OutWidth / imageview.Width;
             options.InJustDecodeBounds = false;
 
@@ -208,9 +208,13 @@ namespace UltimateIstanbul.AndroidApp
 
         public static Bitmap DecodeSampledBitmapFromAssets(Stream stream, int reqWidth, int reqHeight)
         {
+            // The stream is read into memory once, so both decodes below read it from the start.
+            var buffer = new MemoryStream();
+            stream.CopyTo(buffer);
+            buffer.Position = 0;
             var options = new Android.Graphics.BitmapFactory.Options { InJustDecodeBounds = true };
             // In bounds-only mode this returns no bitmap; the call exists to fill the options.
-            using (Bitmap result = BitmapFactory.DecodeStream(stream, new Rect(), options))
+            using (Bitmap result = BitmapFactory.DecodeStream(buffer, new Rect(), options))
             { 
                 
             }
@@ -218,7 +222,8 @@ namespace UltimateIstanbul.AndroidApp
 
             options.InJustDecodeBounds = false;
 
-            return BitmapFactory.DecodeStream(stream, new Rect(), options);
+            buffer.Position = 0;
+            return BitmapFactory.DecodeStream(buffer, new Rect(), options);
         }        
 
         public async static Task<Bitmap> DecodeSampledBitmapFromResource(Resources res, int resId, View view)
@@ -230,8 +235,8 @@ namespace UltimateIstanbul.AndroidApp
             await Android.Graphics.BitmapFactory.DecodeResourceAsync(res, resId, options);
             Console.WriteLine("options outwidth : {0},options outheight : {1}", options.OutWidth, options.OutHeight);
             // This uses the same shorter-side rule as DownloadAsync, measured against the view's
-            // current Height or Width.
-            options.InSampleSize = options.OutWidth > options.OutHeight
+            // current Height or Width, and no scaling for a view not measured yet.
+            options.InSampleSize = view.Width == 0 || view.Height == 0 ? 1 : options.OutWidth > options.OutHeight
                 ? options.OutHeight / view.Height : options.OutWidth / view.Width;
             options.InJustDecodeBounds = false;
 
@@ -309,6 +314,12 @@ namespace UltimateIstanbul.AndroidApp
                 InJustDecodeBounds = true
             };
             var result = Android.Graphics.BitmapFactory.DecodeStream(stream, new Rect(), options);
+            // The bounds decode has read the asset to its end, so the full decode reads it again.
+            if (stream != System.IO.Stream.Null)
+            {
+                stream.Close();
+                stream = context.Assets.Open(imageName);
+            }
 
 
             options.InSampleSize = options.OutWidth > options.OutHeight

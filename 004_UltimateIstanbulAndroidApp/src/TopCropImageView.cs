@@ -36,8 +36,9 @@ namespace UltimateIstanbul.AndroidApp
 
             Matrix matrix = ImageMatrix;
             float scale;
-            int viewWidth = Width - PaddingLeft - PaddingRight;
-            int viewHeight = Height - PaddingTop - PaddingBottom;
+            // Sized from the new frame; Width and Height still hold the old one here.
+            int viewWidth = r - l - PaddingLeft - PaddingRight;
+            int viewHeight = b - t - PaddingTop - PaddingBottom;
             int drawableWidth = Drawable.IntrinsicWidth;
             int drawableHeight = Drawable.IntrinsicHeight;
 

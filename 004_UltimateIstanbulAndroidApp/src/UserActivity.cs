@@ -76,7 +76,8 @@ namespace UltimateIstanbul.AndroidApp
                 var loginScreen = FindViewById<RelativeLayout>(Resource.Id.loginScreenWaitLayout);
                 loginScreen.Visibility = ViewStates.Visible;
                 
-                // Offline, the user is not sent and the screen moves on as if saved.
+                // Offline, the user is not sent and the screen moves on as if saved. A failed save
+                // keeps the screen, with its alert, so the user can try again.
                 if (StaticHelper.internetConnectivity)
 	            {
 		            try{
@@ -84,6 +85,7 @@ namespace UltimateIstanbul.AndroidApp
 		            }catch{
 			            AlertView alert = new AlertView(this, Util.GetUIText(UILanguageText.MemberInfoErrorTitle), Util.GetUIText(UILanguageText.MemberInfoErrorMessage), Util.GetOKText());
 						loginScreen.Visibility = ViewStates.Gone;
+						return;
 		            }
 	            }
                 loginScreen.Visibility = ViewStates.Gone;
@@ -133,13 +135,14 @@ namespace UltimateIstanbul.AndroidApp
             //Pre fill data if user was logged in before
             if (loginUser.CountryID != 0)
             {
-                // When no country matches, index ends at countries.Count and is passed to
-                // SetSelection as it stands.
+                // When no country matches, index ends at countries.Count and the spinner keeps
+                // its first entry.
                 int index = 0;
                 for (index = 0; index < countries.Count; index++)
                     if (countries[index].Id == loginUser.CountryID)
                         break;
-                spinner.SetSelection(index);
+                if (index < countries.Count)
+                    spinner.SetSelection(index);
             }
             OverridePendingTransition(Resource.Animation.slide_in_right, Resource.Animation.slide_out_left);
             
@@ -172,8 +175,9 @@ namespace UltimateIstanbul.AndroidApp
             base.OnDestroy();
             ImageView imgBackground = FindViewById<ImageView>(Resource.Id.homeScreenIcon);
             ImageView statusBar = FindViewById<ImageView>(Resource.Id.ivHomeScreenStatusBar);
-            imgBackground.SetImageDrawable(null);
-            statusBar.SetImageDrawable(null);
+            // Both are null when OnCreate finished before setting the content view.
+            imgBackground?.SetImageDrawable(null);
+            statusBar?.SetImageDrawable(null);
             UltIstManager.LanguageChanged -= OnLanguageChanged;
             GC.Collect();
         }

@@ -88,6 +88,11 @@ namespace Android.Database.Sqlite
             if (!string.IsNullOrEmpty(orderBy)) sql += " ORDER BY " + orderBy;
             return RawQuery(sql, selectionArgs);
         }
+
+        public void Close()
+        {
+            connection.Dispose();
+        }
     }
 
     public class SQLiteCursor : Java.Lang.Object, ICursor
@@ -114,6 +119,11 @@ namespace Android.Database.Sqlite
         public byte[] GetBlob(int columnIndex)
         {
             return (byte[])rows[position][columnIndex];
+        }
+
+        public bool IsNull(int columnIndex)
+        {
+            return rows[position][columnIndex] == null;
         }
 
         // NULL reads as 0, as on Android.

@@ -1,5 +1,6 @@
 using System.Linq;
 using System.Text.RegularExpressions;
+using UltimateIstanbul.Core.BL;
 using Xunit;
 
 namespace App.Tests
@@ -70,6 +71,32 @@ namespace App.Tests
                 Assert.Contains("\"Night Cruise\"", app.Do("tap discoverButton"));
                 Assert.Contains("== DiscoverActivity ==", app.Do("tap rotatingAdImage"));
                 Assert.DoesNotContain("[web]", app.Output.ToString());
+            }
+        }
+
+        [Fact]
+        public void WithNoAdsARepeatedTapOpensTheSection()
+        {
+            var store = AppRun.Servers.Store;
+            RotatingAd[] ads;
+            lock (store)
+            {
+                ads = store.RotatingAd.ToArray();
+                store.RotatingAd.Clear();
+            }
+            try
+            {
+                using (var app = AppRun.SignedUp())
+                {
+                    app.Do("tap discoverButton");
+                    app.Do("back");
+                    Assert.Contains("== DiscoverActivity ==", app.Do("tap discoverButton"));
+                }
+            }
+            finally
+            {
+                lock (store)
+                    store.RotatingAd.AddRange(ads);
             }
         }
     }

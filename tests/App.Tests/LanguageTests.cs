@@ -31,5 +31,37 @@ namespace App.Tests
                     Assert.Equal(Languages.Turkish, AppRun.Servers.Store.User.Single(u => u.Id == id).Language);
             }
         }
+
+        [Fact]
+        public void TheSettingsScreensStandAStoredCountryNoLongerListedAFailedSaveAndALostDatabase()
+        {
+            var store = AppRun.Servers.Store;
+            using (var app = AppRun.SignedUp())
+            {
+                app.Phone.OnUiThread(() => UltIstManager.CurrentUser.CountryID = 999);
+                app.Do("tap infoButton");
+                app.Do("menu action_settings");
+                Assert.Contains("== UserActivity ==", app.Do("tap btnNext"));
+
+                lock (store)
+                    store.User.Insert(0, null); // the server fails on every known user
+                try
+                {
+                    var failed = app.Do("tap btnSave");
+                    Assert.Contains("== UserActivity ==", failed);
+                    Assert.Contains("-- dialog", failed);
+                }
+                finally
+                {
+                    lock (store)
+                        store.User.Remove(null);
+                }
+                app.Do("tap button1");
+                Assert.Contains("== InfoActivity ==", app.Do("tap btnSave"));
+
+                app.Phone.OnUiThread(() => UltIstManager.DatabaseFilePath = "");
+                Assert.Contains("== HomeScreenActivity ==", app.Do("menu action_settings"));
+            }
+        }
     }
 }

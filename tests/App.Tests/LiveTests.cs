@@ -88,6 +88,20 @@ namespace App.Tests
                 app.Do("tab 0");
                 Assert.Equal(Posts(2), Texts(app.Do("tab 2"), "feedComment").Length);
                 Assert.Equal(Posts(), Texts(CountryFilter(app), "feedComment").Length);
+
+                // a post that came with a reload made while the filter was off
+                lock (Store)
+                    Store.FeedPost.Add(new FeedPost { Id = Store.FeedPost.Max(p => p.Id) + 1, PlaceId = 33, UserId = 92, CountryId = 2, IsPast = true, Rating = 4, SendDate = DateTime.UtcNow });
+                app.Do("pull listView1");
+                Assert.Equal(Posts(2), Texts(CountryFilter(app), "feedComment").Length);
+                CountryFilter(app);
+
+                // a country with no posts: its message shows while filtered, and goes with the filter
+                app.Phone.OnUiThread(() => UltimateIstanbul.Core.BL.Managers.UltIstManager.CurrentUser.CountryID = 999);
+                Assert.Contains("noEntryText TextView \"There are currently no comments from your fellow countrymen.", CountryFilter(app));
+                var all = CountryFilter(app);
+                Assert.Equal(Posts(), Texts(all, "feedComment").Length);
+                Assert.DoesNotContain("noEntryText", all);
             }
         }
 

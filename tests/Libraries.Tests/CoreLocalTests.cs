@@ -48,8 +48,8 @@ namespace Libraries.Tests
             await Assert.ThrowsAsync<InvalidOperationException>(() => UltIstManager.GetItem<PlaceNew>(42));
             await Assert.ThrowsAsync<InvalidOperationException>(() => UltIstManager.GetTransportationText(TransportationPlaces.Taksim, TransportationPlaces.Kadikoy));
 
-            // the Id is the key: a second row with the same Id fails the whole batch
-            await UltIstManager.SaveItems(new List<PlaceNew> { new PlaceNew { Id = 5 }, new PlaceNew { Id = 5 } });
+            // the Id is the key: a second row with the same Id fails the whole batch, and says so
+            await Assert.ThrowsAsync<SQLite.SQLiteException>(() => UltIstManager.SaveItems(new List<PlaceNew> { new PlaceNew { Id = 5 }, new PlaceNew { Id = 5 } }));
             Assert.Empty(await UltIstManager.GetItems<PlaceNew>());
 
             // a non-zero Id updates the row with that Id

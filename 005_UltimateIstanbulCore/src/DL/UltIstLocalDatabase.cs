@@ -65,9 +65,8 @@ namespace UltimateIstanbul.Core.DL
             }
             catch
             {
-                // Any failure during insert or update is swallowed and reported as 0 rows
-                // affected.
-                return 0;
+                // A failed insert or update reaches the caller with its cause.
+                throw;
             }
         }
 
@@ -75,13 +74,12 @@ namespace UltimateIstanbul.Core.DL
         {
             try
             {
-                // Exceptions are swallowed, so the caller gets no sign of whether the rows were
-                // inserted.
+                // A failed insert reaches the caller, so it knows the rows were not stored.
                 await InsertAllAsync(items).ConfigureAwait(false);
             }
             catch
             {
-
+                throw;
             }
         }
 

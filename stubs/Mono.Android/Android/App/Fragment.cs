@@ -22,6 +22,11 @@ namespace Android.App
         public View View { get; internal set; }
         internal string Tag;
 
+        public bool IsDetached
+        {
+            get { return Detached; }
+        }
+
         public void SetHasOptionsMenu(bool hasMenu)
         {
             if (HasMenu == hasMenu)
@@ -237,6 +242,12 @@ namespace Android.App
             committed = true;
             Device.Phone.Current.Ui.Post(() => manager.Execute(ops));
             return 0;
+        }
+
+        // No state is saved here, so there is none to lose.
+        public int CommitAllowingStateLoss()
+        {
+            return Commit();
         }
     }
 }

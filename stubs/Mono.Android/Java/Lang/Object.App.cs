@@ -1,5 +1,5 @@
-// Stand-in for Mono.Android's Java.Lang.Object conversions: a number stored where a Java object
-// is expected (View.Tag = 3) is boxed, and read back with an explicit cast.
+// Stand-in for Mono.Android's Java.Lang.Object conversions: a number or a string stored where a
+// Java object is expected (View.Tag = 3) is boxed, and read back with an explicit cast.
 namespace Java.Lang
 {
     public partial class Object
@@ -12,6 +12,16 @@ namespace Java.Lang
         public static explicit operator int(Object value)
         {
             return System.Convert.ToInt32(((Android.Runtime.JavaBox)value).Value);
+        }
+
+        public static implicit operator Object(string value)
+        {
+            return value == null ? null : new Android.Runtime.JavaBox(value);
+        }
+
+        public static explicit operator string(Object value)
+        {
+            return value?.ToString();
         }
     }
 }
