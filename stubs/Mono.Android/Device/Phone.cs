@@ -95,6 +95,7 @@ namespace Device
         readonly Dictionary<string, Preferences> preferences = new Dictionary<string, Preferences>();
         readonly Android.OS.PowerManager power = new Android.OS.PowerManager();
         bool reconcilePending;
+        int pendingLaunches; // started activities not yet on the stack; they cover what is under them
         volatile bool online;
         Exception crash;
         bool stopped;
@@ -302,7 +303,12 @@ namespace Device
                 Log("W/ActivityManager: no activity found to handle " + intent);
                 return;
             }
-            Ui.Post(() => Launch(intent));
+            System.Threading.Interlocked.Increment(ref pendingLaunches);
+            Ui.Post(() =>
+            {
+                System.Threading.Interlocked.Decrement(ref pendingLaunches);
+                Launch(intent);
+            });
         }
 
         void Launch(Intent intent)
@@ -339,10 +345,11 @@ namespace Device
             {
                 again = false;
                 var top = Top;
+                bool covered = pendingLaunches > 0;
                 foreach (var r in Stack.ToArray())
                     if (r != top && r.State == ActivityRecord.Resumed)
                         Pause(r);
-                if (top != null)
+                if (top != null && !covered)
                 {
                     if (top.State == ActivityRecord.New)
                     {
@@ -391,7 +398,7 @@ namespace Device
                             dialog.Dismiss();
                     }
                 var newTop = Top;
-                again = newTop != null && newTop.State != ActivityRecord.Resumed;
+                again = !covered && newTop != null && newTop.State != ActivityRecord.Resumed;
             }
         }
 
