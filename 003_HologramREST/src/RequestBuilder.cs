@@ -112,8 +112,7 @@ namespace HologramREST
                 {
                     if (_response.IsSuccessStatusCode)
                     {
-                        var _data = await _response.Content.ReadAsStringAsync().ConfigureAwait(false);
-                        String payload = _data;
+                        var payload = await _response.Content.ReadAsStringAsync().ConfigureAwait(false);
 
                         //set return object to desearilzed payload
                         response = JsonConvert.DeserializeObject<T>(payload);
