@@ -18,14 +18,12 @@ namespace HologramPushNotification.Core.BL.Managers
 
         public static async Task<bool> SendPushNotificationToApple(AppleParameters parameters)
         {
-            var result = await Request.MakePostRequest<bool>("pns/sendToApple", parameters, "", baseURI);
-            return result;
+            return await Request.MakePostRequest<bool>("pns/sendToApple", parameters, "", baseURI);
         } 
 
         public static async Task<bool> SendPushNotificationToAndroid(AndroidParameters parameters)
         {
-            var result = await Request.MakePostRequest<bool>("pns/sendToAndroid", parameters, "", baseURI);
-            return result;
+            return await Request.MakePostRequest<bool>("pns/sendToAndroid", parameters, "", baseURI);
         }
 
         public static async Task<List<string>> GetDeviceTokens(string appBundleID, Platform platformID)
@@ -33,14 +31,12 @@ namespace HologramPushNotification.Core.BL.Managers
             var urlParams = new List<KeyValuePair<string, object>>();
             urlParams.Add(new KeyValuePair<string, object>("appBundleID", appBundleID));
             urlParams.Add(new KeyValuePair<string, object>("platformID", platformID));
-            var result = await Request.MakeGetRequest<List<String>>("tokens", urlParams, "", baseURI);
-            return result;
+            return await Request.MakeGetRequest<List<String>>("tokens", urlParams, "", baseURI);
         }
 
         public static async Task<bool> SetDeviceToken(PushNotificationToken token)
         {
-            var result = await Request.MakePostRequest<bool>("tokens", token, "", baseURI);
-            return result;
+            return await Request.MakePostRequest<bool>("tokens", token, "", baseURI);
         }
     }
 }
