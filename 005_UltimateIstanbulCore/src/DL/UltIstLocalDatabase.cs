@@ -54,33 +54,17 @@ namespace UltimateIstanbul.Core.DL
 
         public async Task<int> SaveItem<T>(T item) where T : IBusinessEntity
         {
-            try
-            {
-                // Id 0 marks a row not yet stored, so it is inserted; any other Id is treated as
-                // existing and updated.
-                if (item.Id != 0)
-                    return await UpdateAsync(item).ConfigureAwait(false);
-                else
-                    return await InsertAsync(item).ConfigureAwait(false);
-            }
-            catch
-            {
-                // A failed insert or update reaches the caller with its cause.
-                throw;
-            }
+            // Id 0 marks a row not yet stored, so it is inserted; any other Id is treated as
+            // existing and updated.
+            if (item.Id != 0)
+                return await UpdateAsync(item).ConfigureAwait(false);
+            else
+                return await InsertAsync(item).ConfigureAwait(false);
         }
 
         public async Task SaveItems<T>(List<T> items) where T : IBusinessEntity
         {
-            try
-            {
-                // A failed insert reaches the caller, so it knows the rows were not stored.
-                await InsertAllAsync(items).ConfigureAwait(false);
-            }
-            catch
-            {
-                throw;
-            }
+            await InsertAllAsync(items).ConfigureAwait(false);
         }
 
         public async Task<int> DeleteItem<T>(int id) where T : IBusinessEntity, new()
