@@ -69,9 +69,7 @@ namespace UltimateIstanbul.Core.DL
 
         public async Task<int> DeleteItem<T>(int id) where T : IBusinessEntity, new()
         {
-            // default(T) is non-null only when T is a value type; reference types get a fresh
-            // instance, so item is never null before Id is set.
-            T item = default(T) != null ? (T)default(T) : new T();
+            T item = new T();
             item.Id = id;
             // Only Id is set, so this relies on delete matching by primary key alone; every other
             // field is left at its default.
