@@ -26,7 +26,7 @@ namespace UltimateIstanbul.Core.BL.Managers
         public static SQLite.Net.Interop.ISQLitePlatform SqlitePlatform
         {
             get { return sqlitePlatform; }
-            set { sqlitePlatform = (SQLite.Net.Interop.ISQLitePlatform)value; }
+            set { sqlitePlatform = value; }
         }
 
         /// <summary>
