@@ -146,15 +146,13 @@ namespace UltimateIstanbul.Core.DAL
     		// Get the server list and retutn it. There is no caching.
     		var postParam = new List<KeyValuePair<string, object>>();
 			postParam.Add(new KeyValuePair<string, object>("placeId", placeID));
-			var feedListFromServer = await UltIstServerConnection.GetItemsFromServer<FeedPost>("feeds", postParam ).ConfigureAwait(false);
-         	return feedListFromServer;
+			return await UltIstServerConnection.GetItemsFromServer<FeedPost>("feeds", postParam ).ConfigureAwait(false);
 
     	}
     	
      	public static async Task<bool> SaveFeedPost(FeedPost post)
         {
-        	var isSaved = await UltIstServerConnection.SaveItemToServer<bool>("feeds", post).ConfigureAwait(false);
-     		return isSaved;
+        	return await UltIstServerConnection.SaveItemToServer<bool>("feeds", post).ConfigureAwait(false);
         }
     	
     	#endregion
@@ -384,8 +382,7 @@ namespace UltimateIstanbul.Core.DAL
     		}
     		
     		// Returns the first stored user. First() throws if the table is empty.
-    		var returnedUser = (await me.localDb.GetItems<User>().ConfigureAwait(false)).First();
-    		return returnedUser;
+    		return (await me.localDb.GetItems<User>().ConfigureAwait(false)).First();
     					
 		}
 		
@@ -406,8 +403,7 @@ namespace UltimateIstanbul.Core.DAL
     		
     		// Returns the first User row, which may not be the one just written if other rows
     		// remain.
-    		var returnedUser = (await me.localDb.GetItems<User>().ConfigureAwait(false)).First();
-    		return returnedUser;
+    		return (await me.localDb.GetItems<User>().ConfigureAwait(false)).First();
 		}
 		
 		#endregion
