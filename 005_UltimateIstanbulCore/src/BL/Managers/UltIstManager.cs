@@ -97,8 +97,8 @@ namespace UltimateIstanbul.Core.BL.Managers
         public static void SetDatabaseParameters(SQLite.Net.Interop.ISQLitePlatform _sqlitePlatform, string _databasePath)
         {
             // The path is assigned before the platform, so SetLocalDB runs while SqlitePlatform
-            // may still hold an earlier value or null. Changing this order changes which platform
-            // the repository sees when it opens the database.
+            // may still hold an earlier value or null. The repository reads both only when it
+            // opens a connection, so by then it sees the platform given here.
             DatabaseFilePath = _databasePath;
             SqlitePlatform = _sqlitePlatform;
         }
