@@ -175,8 +175,7 @@ namespace UltimateIstanbul.AndroidApp
             await UltIstManager.CreateTables();
             await UltIstManager.CheckUser();
             StaticHelper.internetConnectivity = StaticHelper.CheckInternetConnection(this);
-            var feedAds = await UltIstManager.GetItems<RotatingAd>();
-            StaticHelper.lRotatingAds = feedAds;
+            StaticHelper.lRotatingAds = await UltIstManager.GetItems<RotatingAd>();
             if (StaticHelper.internetConnectivity)
             {
                 try

@@ -180,7 +180,7 @@ namespace UltimateIstanbul.AndroidApp
                 {
                     try
                     {
-                        Boolean result = await HologramPushNotificationManager.SetDeviceToken(token);
+                        await HologramPushNotificationManager.SetDeviceToken(token);
                     }
                     catch (Exception ex)
                     {
@@ -208,7 +208,7 @@ namespace UltimateIstanbul.AndroidApp
 
             ISharedPreferences pref = Android.App.Application.Context.GetSharedPreferences("DiscoverIstanbul.preferences", FileCreationMode.Private);
             ISharedPreferencesEditor editor = pref.Edit();
-            editor.PutString("last_msg", (params_sb + "").ToString());
+            editor.PutString("last_msg", params_sb.ToString());
             editor.Commit();
 
             string alert = intent.GetStringExtra("alert");

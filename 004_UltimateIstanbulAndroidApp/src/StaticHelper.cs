@@ -69,9 +69,7 @@ namespace UltimateIstanbul.AndroidApp
             // Awaiting one post at a time keeps the output in the same order as the input list.
             foreach (var feedPost in listFeedPost)
             {
-                var newFeedPost = await ConvertFeedPostToFeedItem(feedPost);
-
-                listFeedItem.Add(newFeedPost);
+                listFeedItem.Add(await ConvertFeedPostToFeedItem(feedPost));
             }
 
             return listFeedItem;
@@ -109,9 +107,7 @@ namespace UltimateIstanbul.AndroidApp
             var feedText = StaticValues.FeedTexts.Find(fText => fText.IsPast == feedData.IsPast && fText.Rating == feedData.Rating);
             // English texts keep doubled single quotes from storage and are collapsed here.
             // Turkish text is used as stored.
-            var text = UltIstManager.SelectedLanguage == UltimateIstanbul.Core.Enums.Languages.English ? feedText.Text.Replace("''", "'") : feedText.TextTr;
-
-            return text;
+            return UltIstManager.SelectedLanguage == UltimateIstanbul.Core.Enums.Languages.English ? feedText.Text.Replace("''", "'") : feedText.TextTr;
         }
 
         private static string SetFeedText(PlaceNew place, FeedPost feedData)
@@ -198,8 +194,8 @@ namespace UltimateIstanbul.AndroidApp
                 // the result need not be a power of two. A 3000x2000 image with reqHeight 500
                 // gives 2000 / 500 = 4.
                 inSampleSize = (width > height) ?
-            (int)(height / (float)reqHeight)
-            : (int)(width / (float)reqWidth);
+            (int)(height / reqHeight)
+            : (int)(width / reqWidth);
 
             }
             return (int)inSampleSize;
@@ -240,9 +236,7 @@ namespace UltimateIstanbul.AndroidApp
                 ? options.OutHeight / view.Height : options.OutWidth / view.Width;
             options.InJustDecodeBounds = false;
 
-            var image = await Android.Graphics.BitmapFactory.DecodeResourceAsync(res, resId, options);
-
-            return image;
+            return await Android.Graphics.BitmapFactory.DecodeResourceAsync(res, resId, options);
 
         }
 
