@@ -51,17 +51,17 @@ namespace UltimateIstanbul.AndroidApp {
 
 		public override View GetView(int position, View convertView, ViewGroup parent)
 		{
-			TransportHolder holder = null;
+			CountryHolder holder = null;
 
 			View view = convertView;
 			if (view != null)
-				holder = view.Tag as TransportHolder;
+				holder = view.Tag as CountryHolder;
 
-			// A recycled view whose Tag is not a TransportHolder is discarded and a fresh row is
+			// A recycled view whose Tag is not a CountryHolder is discarded and a fresh row is
 			// inflated.
 			if (holder == null)
 			{
-				holder = new TransportHolder();
+				holder = new CountryHolder();
 				view = inflater.Inflate(Resource.Layout.CountryCellLayout, null);
 				holder.countryTextView = view.FindViewById<TextView>(Resource.Id.countryNameText);
 				// Set only at creation; recycled rows keep the typeface.
@@ -80,7 +80,7 @@ namespace UltimateIstanbul.AndroidApp {
         /// Derives from Java.Lang.Object so it can be stored in View.Tag, which only holds Java
         /// objects.
         /// </summary>
-        class TransportHolder : Java.Lang.Object {
+        class CountryHolder : Java.Lang.Object {
 			public TextView countryTextView;
 		}
 	}

@@ -398,13 +398,13 @@ namespace UltimateIstanbul.AndroidApp
 			// activity setup has already returned to the framework.
 			if (UltIstManager.CurrentUser != null && UltIstManager.CurrentUser.CountryID != 0)
 			{
-				Country currentUser = await UltIstManager.GetItem<Country>(UltIstManager.CurrentUser.CountryID);
+				Country userCountry = await UltIstManager.GetItem<Country>(UltIstManager.CurrentUser.CountryID);
 
 				Dictionary<string, string> insightsUserMetaData = new Dictionary<string, string>
 					{
 						{ "UserId", UltIstManager.CurrentUser.Id.ToString() },
 						{ "Email", UltIstManager.CurrentUser.Mail },
-						{ "Country", currentUser.Name },
+						{ "Country", userCountry.Name },
 						{ "Language", UltIstManager.CurrentUser.Language.ToString() },
 						{ "Sign-Up Date", UltIstManager.CurrentUser.SignUpDate.ToString() },
 					};

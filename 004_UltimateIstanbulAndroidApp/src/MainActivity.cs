@@ -142,14 +142,14 @@ namespace UltimateIstanbul.AndroidApp
                     // This reads expansion file version 2 (main, patch 0) and takes only its first
                     // entry. An empty archive throws on [0], and the catch lets start-up continue
                     // without offline tiles.
-                    ExpansionZipFile coverage3GZipFile = ApkExpansionSupport.GetApkExpansionZipFile(Android.App.Application.Context, 2, 0);
-                    ZipFileEntry[] cov3GEntries = coverage3GZipFile.GetAllEntries();
-                    ZipFileEntry cov3GInfo = cov3GEntries[0];
-                    Android.OS.ParcelFileDescriptor descriptor = Android.OS.ParcelFileDescriptor.Open(new Java.IO.File(cov3GInfo.ZipFileName), Android.OS.ParcelFileMode.ReadOnly);
+                    ExpansionZipFile expansionZipFile = ApkExpansionSupport.GetApkExpansionZipFile(Android.App.Application.Context, 2, 0);
+                    ZipFileEntry[] expansionEntries = expansionZipFile.GetAllEntries();
+                    ZipFileEntry mbTilesEntry = expansionEntries[0];
+                    Android.OS.ParcelFileDescriptor descriptor = Android.OS.ParcelFileDescriptor.Open(new Java.IO.File(mbTilesEntry.ZipFileName), Android.OS.ParcelFileMode.ReadOnly);
                     // The entry is read in place inside the zip via offset and size. This only
                     // yields the bytes if the entry is stored, not compressed.
-                    Android.Content.Res.AssetFileDescriptor cov3G = new Android.Content.Res.AssetFileDescriptor(descriptor, cov3GInfo.FileOffset, cov3GInfo.FileSize);
-                    using (BinaryReader br = new BinaryReader(cov3G.CreateInputStream()))
+                    Android.Content.Res.AssetFileDescriptor mbTilesDescriptor = new Android.Content.Res.AssetFileDescriptor(descriptor, mbTilesEntry.FileOffset, mbTilesEntry.FileSize);
+                    using (BinaryReader br = new BinaryReader(mbTilesDescriptor.CreateInputStream()))
                     {
                         using (BinaryWriter bw = new BinaryWriter(new FileStream(mbTilesFilePath, FileMode.Create)))
                         {

@@ -77,21 +77,21 @@ namespace UltimateIstanbul.AndroidApp
 
         public async static Task<FeedItem> ConvertFeedPostToFeedItem(FeedPost feedPost)
         {
-            var currentFeedPost = new FeedItem();
+            var feedItem = new FeedItem();
             // The place and the country are looked up by id. Their image names fill PlaceImageName
             // and FlagImageName.
             var place = await UltIstManager.GetItem<PlaceNew>(feedPost.PlaceId);
             var country = await UltIstManager.GetItem<Country>(feedPost.CountryId);
-            currentFeedPost.Id = feedPost.Id;
-            currentFeedPost.PlaceID = feedPost.PlaceId;
-            currentFeedPost.CountryID = feedPost.CountryId;
-            currentFeedPost.FeedText = SetFeedText(place, feedPost);
+            feedItem.Id = feedPost.Id;
+            feedItem.PlaceID = feedPost.PlaceId;
+            feedItem.CountryID = feedPost.CountryId;
+            feedItem.FeedText = SetFeedText(place, feedPost);
 
-            currentFeedPost.PlaceImageName = place.ImageName;
-            currentFeedPost.SendDate = feedPost.SendDate;
-            currentFeedPost.FlagImageName = country.FlagImage;
+            feedItem.PlaceImageName = place.ImageName;
+            feedItem.SendDate = feedPost.SendDate;
+            feedItem.FlagImageName = country.FlagImage;
 
-            return currentFeedPost;
+            return feedItem;
         }
 
         private static string GetFeedTextFromDb(FeedPost feedData)
