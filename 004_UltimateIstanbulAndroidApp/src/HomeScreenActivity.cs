@@ -566,7 +566,7 @@ namespace UltimateIstanbul.AndroidApp
 		void setFonts()
 		{
 			this.discoverText.Typeface = StaticHelper.fontRegular;
-			this.liveText.Typeface = StaticHelper.fontRegular; ;
+			this.liveText.Typeface = StaticHelper.fontRegular;
 			this.mapText.Typeface = StaticHelper.fontRegular;
 			this.transportText.Typeface = StaticHelper.fontRegular;
 			this.infoText.Typeface = StaticHelper.fontRegular;

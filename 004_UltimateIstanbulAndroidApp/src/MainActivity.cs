@@ -82,7 +82,7 @@ namespace UltimateIstanbul.AndroidApp
                 for (int temporaryDatabaseVersionCounter = 0; temporaryDatabaseVersionCounter < Util.OldDatabaseVersionNumbers.Length; temporaryDatabaseVersionCounter++)
                 {
                     string temporaryDatabaseName = Util.dbName + Util.OldDatabaseVersionNumbers[temporaryDatabaseVersionCounter] + Util.dbExtension;
-                    string temporaryDatabaseFilePath = System.IO.Path.Combine(Util.documentsFolder, temporaryDatabaseName); ;
+                    string temporaryDatabaseFilePath = System.IO.Path.Combine(Util.documentsFolder, temporaryDatabaseName);
                     if (File.Exists(temporaryDatabaseFilePath))
                     {
                         UltIstManager.DatabaseFilePath = temporaryDatabaseFilePath;
