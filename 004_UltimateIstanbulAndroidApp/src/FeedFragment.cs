@@ -23,19 +23,19 @@ namespace UltimateIstanbul.AndroidApp
 {
     /// <summary>
     /// Screen listing visitors' comments on places. `feeds` holds the full list and
-    /// `searchedPlaces` holds the subset from the current user's country. The adapter shows
+    /// `countryFeeds` holds the subset from the current user's country. The adapter shows
     /// whichever one matches `activeFilterOptions`.
     /// </summary>
     public class FeedFragment : Fragment
     {
         List<FeedItem> feeds;
-        List<FeedItem> searchedPlaces;
-        ListView wikiListView;
+        List<FeedItem> countryFeeds;
+        ListView feedListView;
         ProgressBar progBar;
         IPullToRefresharpView ptr_view;
         View view;
         /// <summary>
-        /// Records whether the adapter is currently showing `searchedPlaces`. The filter callback
+        /// Records whether the adapter is currently showing `countryFeeds`. The filter callback
         /// uses it to skip rebinding when the requested state is already shown.
         /// </summary>
         bool bFiltered;
@@ -59,17 +59,17 @@ namespace UltimateIstanbul.AndroidApp
             if (view == null)
             {
                 view = inflater.Inflate(Resource.Layout.FeedFragment, container, false);
-                wikiListView = view.FindViewById<ListView>(Resource.Id.listView1);
-                wikiListView.DividerHeight = 3;
+                feedListView = view.FindViewById<ListView>(Resource.Id.listView1);
+                feedListView.DividerHeight = 3;
                 progBar = view.FindViewById<ProgressBar>(Resource.Id.simpleProgressBar);
 
                 noEntryText = view.FindViewById<TextView>(Resource.Id.noEntryText);
 
-                wikiListView.ItemClick += delegate(object sender, AdapterView.ItemClickEventArgs e)
+                feedListView.ItemClick += delegate(object sender, AdapterView.ItemClickEventArgs e)
                 {
                     // Reads the item from the adapter rather than from `feeds`, so the position
                     // maps to the filtered list when the filter is on.
-                    var adapter = (FeedAdapter)wikiListView.Adapter;
+                    var adapter = (FeedAdapter)feedListView.Adapter;
                     var item = adapter[e.Position];
                     var intent = new Intent(this.Activity, typeof(PlaceDetailActivity));
                     intent.PutExtra("PlaceID", item.PlaceID);
@@ -79,8 +79,8 @@ namespace UltimateIstanbul.AndroidApp
 
                 // If the list view is not an `IPullToRefresharpView`, `ptr_view` stays null and
                 // subscribing below throws.
-                if (wikiListView is IPullToRefresharpView)
-                    ptr_view = (IPullToRefresharpView)wikiListView;
+                if (feedListView is IPullToRefresharpView)
+                    ptr_view = (IPullToRefresharpView)feedListView;
 
                 var viewwrapper = view.FindViewById<PullToRefresharp.Android.Views.ViewWrapper>(Resource.Id.view_wrapper);
                 viewwrapper.isEnglishProp = UltIstManager.SelectedLanguage == Languages.English;
@@ -90,7 +90,7 @@ namespace UltimateIstanbul.AndroidApp
                     // The refresh runs 2000 ms after the pull. `OnRefreshCompleted` is called only
                     // after `RefreshFeeds` has finished, so the spinner stays up for the whole
                     // load.
-                    wikiListView.PostDelayed(async () =>
+                    feedListView.PostDelayed(async () =>
                     {
                         await RefreshFeeds();
                         ptr_view.OnRefreshCompleted();
@@ -107,17 +107,17 @@ namespace UltimateIstanbul.AndroidApp
             base.OnStart();
             // A new adapter is created on every start. Its data comes either from a fresh load or
             // from the lists kept from the last session.
-            wikiListView.Adapter = new FeedAdapter(this.Activity);
+            feedListView.Adapter = new FeedAdapter(this.Activity);
             if (feeds == null)
                 await RefreshFeeds();
             else
             {
-                var adapter = (FeedAdapter)wikiListView.Adapter;
+                var adapter = (FeedAdapter)feedListView.Adapter;
 
                 // Restores the filtered view without reloading when the country filter was left
                 // on.
                 if (activeFilterOptions.Count > 0)
-                    adapter.ChangeData(searchedPlaces);
+                    adapter.ChangeData(countryFeeds);
                 else
                     adapter.ChangeData(feeds);
             }
@@ -177,7 +177,7 @@ namespace UltimateIstanbul.AndroidApp
 
                 Action<List<PlaceInnerTypes>, SortOptions> fillAdapterCommand = new Action<List<PlaceInnerTypes>, SortOptions>((List<PlaceInnerTypes> filterOptionsList, SortOptions sortOption) =>
                 {
-                    var adapter = (FeedAdapter)wikiListView.Adapter;
+                    var adapter = (FeedAdapter)feedListView.Adapter;
 
                     // One option selected while already filtered, or none selected while
                     // unfiltered, means the state is unchanged, so the adapter is left as is.
@@ -191,12 +191,12 @@ namespace UltimateIstanbul.AndroidApp
                     {
                         // The country subset is taken from the current `feeds`, so a reload made
                         // with the filter off is reflected too.
-                        searchedPlaces = feeds.FindAll(a => a.CountryID == UltIstManager.CurrentUser.CountryID);
+                        countryFeeds = feeds.FindAll(a => a.CountryID == UltIstManager.CurrentUser.CountryID);
 
                         bFiltered = true;
-                        adapter.ChangeData(searchedPlaces);
+                        adapter.ChangeData(countryFeeds);
 
-                        if (searchedPlaces.Count == 0)
+                        if (countryFeeds.Count == 0)
                         {
                             noEntryText.Text = UltIstManager.SelectedLanguage == Languages.English ? "There are currently no comments from your fellow countrymen. Be the first to leave feedback." : "Şu anda ülkeniz için herhangi bir yorum yok. Yorum bırakan ilk siz olun.";
                             noEntryText.Visibility = ViewStates.Visible;
@@ -237,7 +237,7 @@ namespace UltimateIstanbul.AndroidApp
             // The view is looked up again so that a refresh always targets the current inflated
             // layout.
             noEntryText = view.FindViewById<TextView>(Resource.Id.noEntryText);
-            FeedAdapter adapter = (FeedAdapter)wikiListView.Adapter;
+            FeedAdapter adapter = (FeedAdapter)feedListView.Adapter;
 
             if (StaticHelper.internetConnectivity == false)
             {
@@ -269,10 +269,10 @@ namespace UltimateIstanbul.AndroidApp
                         // adapter matching `activeFilterOptions`.
                         if (activeFilterOptions.Count > 0)
                         {
-                            this.searchedPlaces = this.feeds.FindAll(a => a.CountryID == UltIstManager.CurrentUser.CountryID);
-                            adapter.ChangeData(searchedPlaces);
+                            this.countryFeeds = this.feeds.FindAll(a => a.CountryID == UltIstManager.CurrentUser.CountryID);
+                            adapter.ChangeData(countryFeeds);
 
-                            if (searchedPlaces.Count == 0)
+                            if (countryFeeds.Count == 0)
                             {
                                 noEntryText.Text = UltIstManager.SelectedLanguage == Languages.English ? "There are currently no comments from your fellow countrymen. Be the first to leave feedback." : "Şu anda ülkeniz için herhangi bir yorum yok. Yorum bırakan ilk siz olun.";
                                 noEntryText.Visibility = ViewStates.Visible;
@@ -307,10 +307,10 @@ namespace UltimateIstanbul.AndroidApp
                 {
                     // Recomputed here so the cached subset tracks the new `feeds`. The filter
                     // callback would otherwise keep serving the old subset.
-                    this.searchedPlaces = this.feeds.FindAll(a => a.CountryID == UltIstManager.CurrentUser.CountryID);
-                    adapter.ChangeData(searchedPlaces);
+                    this.countryFeeds = this.feeds.FindAll(a => a.CountryID == UltIstManager.CurrentUser.CountryID);
+                    adapter.ChangeData(countryFeeds);
 
-                    if (searchedPlaces.Count == 0)
+                    if (countryFeeds.Count == 0)
                     {
                         noEntryText.Text = UltIstManager.SelectedLanguage == Languages.English ? "There are currently no comments from your fellow countrymen. Be the first to leave feedback." : "Şu anda ülkeniz için herhangi bir yorum yok. Yorum bırakan ilk siz olun.";
                         noEntryText.Visibility = ViewStates.Visible;
