@@ -65,8 +65,8 @@ namespace UltimateIstanbul.AndroidApp
                 View adView = inflater.Inflate(Resource.Layout.PlaceListAdItem, null);
                 var adImage = adView.FindViewById<ImageView>(Resource.Id.adImage);
 
-                String _ellipsePath = String.Format("AdImages/{0}", items[position].ImageName);
-                Android.Graphics.Bitmap bitmap = StaticHelper.DecodeSampledBitmapFromAssets(Android.App.Application.Context, _ellipsePath);
+                String adImagePath = String.Format("AdImages/{0}", items[position].ImageName);
+                Android.Graphics.Bitmap bitmap = StaticHelper.DecodeSampledBitmapFromAssets(Android.App.Application.Context, adImagePath);
                 adImage.SetImageBitmap(bitmap);
 
                 bitmap = null;
@@ -201,7 +201,7 @@ namespace UltimateIstanbul.AndroidApp
             String imagePath = String.Format("Images/{0}", imageName);
             String tnImagePath = String.Format("ImagesTN/tn{0}", imageName);
 
-            bool getImageFromPath = true;
+            bool thumbnailLoaded = true;
 
             try
             {
@@ -210,11 +210,11 @@ namespace UltimateIstanbul.AndroidApp
             catch
             {
                 //can not get tnimage
-                getImageFromPath = false;
+                thumbnailLoaded = false;
             }
 
 
-            if (!getImageFromPath)
+            if (!thumbnailLoaded)
             {
 
                 bitmap = await StaticHelper.DecodeSampledBitmapFromAssetsAsync(Android.App.Application.Context, imagePath, 144, 144);
