@@ -72,7 +72,7 @@ namespace UltimateIstanbul.AndroidApp
         }
 
         //Open popup window at position
-        public void open(object obje, GeoPoint position, int offsetX, int offsetY)
+        public void open(object item, GeoPoint position, int offsetX, int offsetY)
         {
 
             // Closing first keeps the view from being added twice, because a view can have only
@@ -85,7 +85,7 @@ namespace UltimateIstanbul.AndroidApp
 
             mMapView.AddView(mView, lp);
             mIsVisible = true;
-            mItem = obje;
+            mItem = item;
 
         }
 
