@@ -111,16 +111,12 @@ namespace UltimateIstanbul.AndroidApp
         /// </summary>
         private String GetElapsedTime(DateTime SendDate)
         {
-            String msg = "";
-
             if (Core.BL.Managers.UltIstManager.ServerDateTime == DateTime.MinValue)
-                return msg;
+                return "";
 
             TimeSpan elapsedTime = Core.BL.Managers.UltIstManager.ServerDateTime - SendDate;
 
-            msg = SetTimeLabel(elapsedTime);
-
-            return msg;
+            return SetTimeLabel(elapsedTime);
         }
 
         /// <summary>

@@ -175,7 +175,7 @@ namespace UltimateIstanbul.AndroidApp
                 myLocationLayout.Visibility = ViewStates.Gone;
                 orderByLayout.Visibility = ViewStates.Gone;
 
-                Action<List<PlaceInnerTypes>, SortOptions> fillAdapterCommand = new Action<List<PlaceInnerTypes>, SortOptions>((List<PlaceInnerTypes> filterOptionsList, SortOptions sortOption) =>
+                Action<List<PlaceInnerTypes>, SortOptions> fillAdapterCommand = (List<PlaceInnerTypes> filterOptionsList, SortOptions sortOption) =>
                 {
                     var adapter = (FeedAdapter)feedListView.Adapter;
 
@@ -215,7 +215,7 @@ namespace UltimateIstanbul.AndroidApp
                         if (feeds.Count > 0)
                             noEntryText.Visibility = ViewStates.Gone;
                     }
-                });
+                };
 
                 List<FilterItem> filterItems = new List<FilterItem>();
                 // The single filter option is the user's country, starting unselected.
@@ -247,10 +247,9 @@ namespace UltimateIstanbul.AndroidApp
                 {
                     List<FeedPost> storedPosts = await UltIstManager.GetItems<FeedPost>();
 
-                    List<FeedItem> emptyList = new List<FeedItem>();
                     // The list is cleared before deciding, so an empty store shows only the
                     // no-internet message.
-                    adapter.ChangeData(emptyList);
+                    adapter.ChangeData(new List<FeedItem>());
 
                     if (storedPosts == null || storedPosts.Count == 0)
                     {

@@ -235,8 +235,7 @@ namespace UltimateIstanbul.AndroidApp
                     mfile = MBTileModuleProvider.moduleTileSource.GetInputStream(tile);
                     if (mfile != null)
                     {
-                        Drawable drawable = MBTileModuleProvider.moduleTileSource.GetDrawable(mfile);
-                        return drawable;
+                        return MBTileModuleProvider.moduleTileSource.GetDrawable(mfile);
                     }
 
                 }
