@@ -116,7 +116,7 @@ namespace UltimateIstanbul.AndroidApp
 
             TimeSpan elapsedTime = Core.BL.Managers.UltIstManager.ServerDateTime - SendDate;
 
-            return SetTimeLabel(elapsedTime);
+            return GetTimeLabel(elapsedTime);
         }
 
         /// <summary>
@@ -124,7 +124,7 @@ namespace UltimateIstanbul.AndroidApp
         /// whole hours, then whole minutes, and under a minute counts as one minute. For example, 2
         /// h 40 min gives "2h". Turkish uses its own unit letters.
         /// </summary>
-        private String SetTimeLabel(TimeSpan _elapsedTime)
+        private String GetTimeLabel(TimeSpan _elapsedTime)
         {
             if (_elapsedTime.Days > 6)
             {
