@@ -138,7 +138,6 @@ namespace UltimateIstanbul.AndroidApp
         public Point getHotspot(OverlayItem.HotspotPlace place, int w, int h)
         {
             Point p = new Point();
-            //  offest relative to upper left corner of marker
             if (place == null)
             {
                 place = OverlayItem.HotspotPlace.BottomCenter;
