@@ -50,11 +50,11 @@ namespace UltimateIstanbul.AndroidApp
 
 			// Tab order must match the index checks in OnLanguageChanged: 0 Culture, 1 Wiki, 2
 			// Souvenirs, 3 Help, 4 Itineraries.
-			AddTab(Util.GetUIText(UILanguageText.InfoTBC_culture), 2130837601, eInfoFragment.Culture);
-			AddTab(Util.GetUIText(UILanguageText.InfoTBC_wiki), 2130837605, eInfoFragment.Wiki);
-			AddTab(Util.GetUIText(UILanguageText.InfoTBC_gift), 2130837602, eInfoFragment.Souvenirs);
-			AddTab(Util.GetUIText(UILanguageText.InfoTBC_help), 2130837603, eInfoFragment.Help);
-			AddTab(Util.GetUIText(UILanguageText.InfoTBC_tour), 2130837604, eInfoFragment.Itineraries);
+			AddTab(Util.GetUIText(UILanguageText.InfoTBC_culture), Resource.Drawable.info_icon_culture, eInfoFragment.Culture);
+			AddTab(Util.GetUIText(UILanguageText.InfoTBC_wiki), Resource.Drawable.info_icon_wiki, eInfoFragment.Wiki);
+			AddTab(Util.GetUIText(UILanguageText.InfoTBC_gift), Resource.Drawable.info_icon_gift, eInfoFragment.Souvenirs);
+			AddTab(Util.GetUIText(UILanguageText.InfoTBC_help), Resource.Drawable.info_icon_help, eInfoFragment.Help);
+			AddTab(Util.GetUIText(UILanguageText.InfoTBC_tour), Resource.Drawable.info_icon_itenaries, eInfoFragment.Itineraries);
 
 			OverridePendingTransition(Resource.Animation.abc_slide_in_right, Resource.Animation.abc_slide_out_left);
 
