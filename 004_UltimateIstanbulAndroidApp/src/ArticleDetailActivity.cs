@@ -45,8 +45,7 @@ namespace UltimateIstanbul.AndroidApp
 
                 // OnCreate is async void, so the layout is already set while this load is pending
                 // and the views stay unfilled until it completes.
-                Article _article = await UltIstManager.GetItem<Article>(iArticleID);
-                articleData = _article;
+                articleData = await UltIstManager.GetItem<Article>(iArticleID);
 
                 this.ActionBar.Title = Util.GetUIText(UILanguageText.DiscoverTBC_title);
 

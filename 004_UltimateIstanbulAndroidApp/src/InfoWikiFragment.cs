@@ -177,8 +177,7 @@ namespace UltimateIstanbul.AndroidApp
 
         async Task<string> ReplaceTurkishCharacters(string word)
         {
-            string returnString =
-            await Task.Factory.StartNew(() =>
+            return await Task.Factory.StartNew(() =>
             {
                 word = word.Replace('ç', 'c');
                 word = word.Replace('ğ', 'g');
@@ -188,8 +187,6 @@ namespace UltimateIstanbul.AndroidApp
                 word = word.Replace('ü', 'u');
                 return word;
             });
-
-            return returnString;
         }
 
         public override bool OnOptionsItemSelected(IMenuItem item)

@@ -61,10 +61,8 @@ namespace UltimateIstanbul.AndroidApp {
             // A missing TourID extra falls back to 1.
             TourOptions enumOption = (TourOptions)iTourID;
 
-            var result = await TourListClass.GetToursList(enumOption);
-
             // Get ListItems
-            var groupsData = result;
+            var groupsData = await TourListClass.GetToursList(enumOption);
 
             // Lists Collection
             var llListItems = FindViewById<LinearLayout>(Resource.Id.llListItems);
