@@ -206,12 +206,12 @@ namespace UltimateIstanbul.AndroidApp
 			items = newList;
 		}
 
-		int x = 0;
-		int y = 0;
+		int groupViewCount = 0;
+		int childViewCount = 0;
 		public override View GetGroupView(int groupPosition, bool isExpanded, View convertView, ViewGroup parent)
 		{
-			x++;
-			Console.WriteLine("called getgroupview " + x);
+			groupViewCount++;
+			Console.WriteLine("called getgroupview " + groupViewCount);
 			View view = convertView;
 			ParentHolder holder = null;
 			if (view != null)
@@ -257,8 +257,8 @@ namespace UltimateIstanbul.AndroidApp
 
 		public override View GetChildView(int groupPosition, int childPosition, bool isLastChild, View convertView, ViewGroup parent)
 		{
-			y++;
-			Console.WriteLine("called getchildview " + y);
+			childViewCount++;
+			Console.WriteLine("called getchildview " + childViewCount);
 			View view = convertView;
 			ChildHolder holder = null;
 			if (view != null)

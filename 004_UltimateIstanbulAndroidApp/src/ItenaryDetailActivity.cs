@@ -122,13 +122,13 @@ namespace UltimateIstanbul.AndroidApp {
                         Android.Views.View view1 = (Android.Views.View)sender;
                         // The tag is the row's index within this group's places list, set when the
                         // row was built.
-                        int interger = (int)view1.Tag;
+                        int position = (int)view1.Tag;
 
                         // Navigate to single place detail
                         Intent intent = new Intent(activity, typeof(PlaceDetailActivity));
                         // places is captured per group, so the index resolves within this group
                         // only.
-                        intent.PutExtra("PlaceID", places[interger].Id);
+                        intent.PutExtra("PlaceID", places[position].Id);
                         activity.StartActivity(intent);
                     };
                 }
