@@ -275,8 +275,8 @@ namespace UltimateIstanbul.AndroidApp
 			}
 			var item = items [groupPosition];
 			holder.explanationView.Text = item.Description;
-			// InsideImage is never set by the fragments shown, so the inner image stays hidden for
-			// all their items.
+			// Only the help fragment's about section sets InsideImage; its image view is then
+			// shown, but the named file is not loaded here.
 			if (item.InsideImage != null)
 			{
 				holder.imageInsideView.Visibility = ViewStates.Visible;

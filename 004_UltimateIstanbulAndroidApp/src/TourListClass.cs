@@ -19,7 +19,7 @@ namespace UltimateIstanbul.AndroidApp
         {
             Dictionary<string, List<PlaceNew>> al = new Dictionary<string, List<PlaceNew>>();
 
-            #region MoonlightTour
+            #region OneDayTour
             if (tourType == TourOptions.OneDay)
             {
                 // Each branch clears the dictionary before adding, so at most one tour's groups
@@ -137,8 +137,8 @@ namespace UltimateIstanbul.AndroidApp
                 });
 
             }
-            // Whatever GetItem returned is stored as is, so a list may hold null entries if an id
-            // has no place record.
+            // GetItem throws when an id has no place record, so one missing place fails the
+            // whole call.
             return al;
 
         }

@@ -144,8 +144,6 @@ namespace UltimateIstanbul.AndroidApp
 
             for (_counter = 0; _counter < _toList.Count; _counter++)
             {
-                // Compares by reference, so this only matches when the entries are the same
-                // objects taken from StaticValues.TransportationPlacesList.
                 if (_toList[_counter] == _toSelection)
                 {
                     break;
