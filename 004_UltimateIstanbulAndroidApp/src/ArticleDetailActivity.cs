@@ -61,13 +61,13 @@ namespace UltimateIstanbul.AndroidApp
 
                 UrlImageViewHelper.SetUrlDrawable(imageView, articleData.DetailImage);
 
-                string titleWithoutNewLines = articleData.Text;
+                string upperCaseText = articleData.Text;
 				if (UltIstManager.SelectedLanguage == Languages.Turkish) {
-					titleWithoutNewLines = titleWithoutNewLines.ToUpper (new System.Globalization.CultureInfo ("tr-TR", false));
+					upperCaseText = upperCaseText.ToUpper (new System.Globalization.CultureInfo ("tr-TR", false));
 				}
 
                 else {
-					titleWithoutNewLines = titleWithoutNewLines.ToUpper();
+					upperCaseText = upperCaseText.ToUpper();
 				}
 
 
